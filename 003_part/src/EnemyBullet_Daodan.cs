@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Missile that flies straight ahead at 15 units per second and stops while paused.
+/// </summary>
+public class EnemyBullet_Daodan : MonoBehaviour
+{
+    private Transform A;
+
+	void Start ()
+    {
+	}
+
+    void Awake() {
+        A = this.gameObject.transform;
+    }
+	
+	void Update () {
+       
+        if (PauseGameController.GetInstance().GetIsPaused()) {
+            return;
+        }
+        A.Translate(Vector3.forward * 15 * Time.deltaTime);//往前飞行
+	}
+}

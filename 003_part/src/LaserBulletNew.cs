@@ -1,0 +1,268 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Enemy laser variant: it sizes to "Wall" or "Tank" and damages the player instead of enemies.
+/// </summary>
+public class LaserBulletNew : MonoBehaviour {
+	
+	public float speed = 18;
+	public float deltaDis = -1;
+	public GameObject soundBloodWarning;
+	public PackedSprite Blood;
+	public EnemyConLevel EnemyCtrl;
+	private LineRenderer laserRender;
+	private GameObject G;
+	private Transform A;
+	public Transform OP;					
+	private float rayDis = 3;
+	private bool timerControl;
+	
+	public PlayerMove x;
+	private string hitname = string.Empty;
+	private Ray rayLaser;
+	RaycastHit hit;
+	LayerMask layerMask;
+	Vector3 forward;
+	public float Dama;
+	public float DamaRate;
+	public TankCollider TC;
+
+	void Start()
+	{
+		// Damage comes from the level's enemy settings, falling back to 7656 when that is 0.
+		Dama = EnemyCtrl.Emy3.Dama;
+		DamaRate = PlayerPrefs.GetFloat("Dama");
+		if(Dama==0)
+		{
+			Dama = 7656;
+		}
+		if (DamaRate == 0) {
+			DamaRate=1;		}
+		
+	}
+	
+	void Awake()
+	{
+		speed = 18;
+		laserRender = GetComponent<LineRenderer>();
+		deltaDis = -1;						
+		rayDis = 6;							
+		G = gameObject;						
+		A = gameObject.transform;			
+		timerControl = false;
+		G.SetActive(false);					 
+		// Excludes layer 8 from the raycast, as in the player laser.
+		layerMask = 1 << 8;					
+		layerMask = ~layerMask;				
+		
+	}
+	
+	void Update () 
+	{
+		if(PauseGameController.GetInstance().GetIsPaused())
+		{
+			return;
+		}
+		
+		// Starts one 1.5 second lifetime timer per activation.
+		if( G.activeSelf && !timerControl)
+		{
+			StartCoroutine(Disappear());
+			timerControl = true;
+		}
+		A.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
+		
+		forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
+
+		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (rayDis + 2));
+		Debug.DrawRay(A.GetChild(0).transform.position, forward * (rayDis + 2), Color.blue);
+		
+		if (Physics.Raycast(rayLaser, out hit, Mathf.Infinity, layerMask))		 
+		{
+			hitname = hit.collider.name;
+			// Only "Wall" and "Tank" shorten the beam; anything else keeps the full 5 unit length.
+			if(hitname == "Wall" || hitname == "Tank")
+			{
+				// Distance measured in the x and z plane only.
+				deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+				// Beam lengths of exactly 5 or exactly 0.8 match no branch and keep the previous
+				// frame's size.
+				if(deltaDis > 5f) 
+				{
+					rayDis = 5f;
+					laserRender.SetPosition(0, new Vector3(0,0,-1));
+					laserRender.SetPosition(1, new Vector3(0,0,5));
+					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+				}
+				if(deltaDis > 0.8f && deltaDis < 5f)
+				{
+					rayDis = deltaDis;
+					laserRender.SetPosition(0, new Vector3(0,0,-1));
+					laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
+					
+					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+				}
+				// An obstacle within 0.8 units retires the shot immediately.
+				if(deltaDis > 0 && deltaDis <= 0.8f)
+				{
+					rayDis = 0;
+					laserRender.SetPosition(0, new Vector3(0,0,-1));
+					laserRender.SetPosition(1, new Vector3(0,0,0.001f));
+					
+					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+					
+					G.SetActive(false);
+					A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+					hitname = string.Empty;
+					deltaDis = -1;
+					rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
+					Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+				}
+			}
+			else
+			{
+				rayDis = 5f;
+				laserRender.SetPosition(0, new Vector3(0,0,-1));
+				laserRender.SetPosition(1, new Vector3(0,0,5));
+				A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+				A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+			}
+		}
+		else 
+		{
+			rayDis = 5f;
+			laserRender.SetPosition(0, new Vector3(0,0,-1));
+			laserRender.SetPosition(1, new Vector3(0,0,5));
+			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+		}
+	}
+	
+	void OnTriggerEnter(Collider X)
+	{
+		// A wall hit always ends the shot after any tag-specific damage.
+		if(X.gameObject.name == "Wall")
+		{
+			if(X.gameObject.tag == "icy" && !X.gameObject.GetComponent<icyBuilding>().isDead) {	
+				X.gameObject.GetComponent<icyBuilding>().Dead();					
+			}
+			if(X.gameObject.tag == "duqi"){
+				X.gameObject.GetComponent<DuqiController>().HP -= 10;
+				if(X.gameObject.GetComponent<DuqiController>().HP < 1 && !X.gameObject.GetComponent<DuqiController>().isDead) {	
+					X.gameObject.GetComponent<DuqiController>().Dead();					
+				}
+			}
+			if(X.gameObject.tag == "poor"){
+				X.gameObject.GetComponent<poorBuilding>().HP -= 10;
+				if(X.gameObject.GetComponent<poorBuilding>().HP < 1 && !X.gameObject.GetComponent<poorBuilding>().isDead) {	
+					X.gameObject.GetComponent<poorBuilding>().Dead();					
+				}
+			}
+			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			G.SetActive(false);
+		}
+		
+		if(X.gameObject.name == "Tank")
+		{
+			// Damage is skipped while the shield is up or when HP is already 1 or less.
+			if(x.myc.HP>1&&!x.isHudun){
+				x.myc.HP = x.myc.HP - Dama;
+				// The warning plays below 30% of max HP. Example: max 1000 warns under 300. The
+				// sound only plays when SoundIndex is 0.
+				if(x.myc.HP < x.HPupbound * 0.3f) {
+					if (PlayerMove.SoundIndex == 0) {
+						soundBloodWarning.audio.Play ();		}
+					Blood.PlayAnim (0);
+				}
+				x.HPrefresh();
+				// HP is clamped to 0 before PlayerDead runs.
+				if(x.myc.HP < 1)
+				{
+					x.HP.DoAnim(1);
+					x.myc.HP = 0;
+
+					x.PlayerDead();
+				}
+			}
+			// Parks at a fixed height of 4 instead of OP's height.
+			A.position = new Vector3(OP.position.x, 4f, OP.position.z);
+			G.SetActive(false);
+		}
+		
+		// Duplicated below, so a box can lose up to 200 HP per contact.
+		if((X.gameObject.tag == "box") && ( !X.gameObject.GetComponent<BoxController>().isDead))
+		{
+			X.gameObject.GetComponent<BoxController>().HP = X.gameObject.GetComponent<BoxController>().HP - 100;
+			if(X.gameObject.GetComponent<BoxController>().HP < 1 && !X.gameObject.GetComponent<BoxController>().isDead) {	
+				X.gameObject.GetComponent<BoxController>().Dead();					
+			}
+		}
+		
+		if((X.gameObject.tag == "box") && ( !X.gameObject.GetComponent<BoxController>().isDead))
+		{
+			X.gameObject.GetComponent<BoxController>().HP = X.gameObject.GetComponent<BoxController>().HP - 100;
+			if(X.gameObject.GetComponent<BoxController>().HP < 1 && !X.gameObject.GetComponent<BoxController>().isDead) {	
+				X.gameObject.GetComponent<BoxController>().Dead();					
+			}
+		}
+		
+		if(X.gameObject.name == "Collider" && !X.gameObject.GetComponent<OilController>().isDead) {
+			X.gameObject.GetComponent<OilController>().Dead();
+		}
+	}
+	
+	/// <summary>
+	/// Parks and hides the shot after 1.5 seconds unless x already matches OP.
+	/// </summary>
+	IEnumerator Disappear()
+	{
+		yield return new WaitForSeconds(1.5f);
+		
+		if(A.position.x != OP.position.x) 
+		{
+			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			G.SetActive(false);
+			hitname = string.Empty;
+			rayDis = -2;
+			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+		}
+		timerControl = false;
+	}
+	
+	
+	/// <summary>
+	/// Beam resize using the last stored hit; not called inside this class.
+	/// </summary>
+	void LaserDisappear()
+	{
+		Vector3 forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
+		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (3));
+		Debug.DrawRay(A.GetChild(0).transform.position, forward * (3), Color.blue);
+		
+		deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+		laserRender.SetPosition(0, new Vector3(0,0,-1));
+		laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
+		
+		A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+		A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+		if(deltaDis <= 0.8f && deltaDis >= 0)
+		{
+			rayDis = -2;
+			laserRender.SetPosition(0, new Vector3(0,0,0));
+			laserRender.SetPosition(1, new Vector3(0,0,0.001f));
+			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,0.5f);
+			G.SetActive(false);
+			
+			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			hitname = string.Empty;
+			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class MapMove : MonoBehaviour {
+
+	private Transform T;
+	public Transform LeftPoint;
+	public Transform RightPoint;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void Awake () {
+		T = gameObject.transform;
+	}
+	
+	void Update () {
+		// Scrolls left 30 units per second.
+		T.Translate(Vector3.left*30*Time.deltaTime);
+		if(T.position.x < LeftPoint.position.x)
+		{
+			// Past LeftPoint it jumps to RightPoint, giving an endless strip; overshoot is
+			// dropped.
+			T.position = new Vector3(RightPoint.position.x,RightPoint.position.y,RightPoint.position.z);	
+		}
+	}
+}

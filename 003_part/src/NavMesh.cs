@@ -1,0 +1,914 @@
+using UnityEngine;
+using System.Collections;
+
+public class NavMesh: MonoBehaviour {
+
+	private static int HuojianKill = 0;
+	public GameObject HuoyanBullet;
+	public PackedSprite PaotaSprite;
+	public PackedSprite DapaoSprite;
+	public PackedSprite XiandanSprite;
+	public PackedSprite HuoyanSprite;
+	public PackedSprite LaserSprite;
+	public PackedSprite BounceSprite;
+	public bool isZibao;
+	public TankCollider TankColCode;
+	public bool isreborn;
+	
+	[HideInInspector]
+	public Vector3 CrsBornPos;
+	[HideInInspector]
+	public Vector3 CrsBornRot;
+	public GameObject poorWall;
+	public Transform[] CrystalPos=new Transform[2];
+	public PackedSprite[] ChongshengAnim=new PackedSprite[3];
+	public NavMeshAgent Na;
+	public NavMeshAgent TankNa;
+	public Transform OP;
+	public Transform[] OPS;
+	public RaycastHit hit;
+	public Transform Player;
+	public Transform Target;
+	public float Dis;
+	private Ray ray;
+	public bool isDead;
+	
+
+	public double HP;
+	public PackedSprite Exp;
+	public float Tdis;
+	public PlayerMove x;
+	private GameObject G;
+	private Transform T;
+	public bool isBurn;
+	public bool isAttacked;
+	public Transform jiguangdanzhuo;
+	public PackedSprite jiguangsprite;
+	public PackedSprite BurnSprite;
+	public Transform Zuobiao;
+	public Transform zhaohuo;
+	public EnemyConLevel EnemyCtrl;
+	public float Dama;
+	public float FlameDama;
+	public float DamaRate;
+	public TankCollider TC;
+	public GameObject soundExp;
+	
+	private int __currentLevel;
+	public PackedSprite MoveSprite;
+	public Transform Move;
+	public Transform Paota;
+	public double timer;
+	public bool isFind;
+	public bool laterMove;
+	public SpriteText HuojianKillText;
+	private int test;
+	
+	
+	void Start () {
+	
+		SoundLose = GameObject.Find("Lose").gameObject;
+		// HuojianKill is static, so every instance shares it. Each instance's Start resets it to
+		// 0, which means it counts only within the current scene load.
+		HuojianKill=0;
+		if(PauseGameController.GetInstance().GetCurrentLevel()==9||PauseGameController.GetInstance().GetCurrentLevel()==16||PauseGameController.GetInstance().GetCurrentLevel()==21)
+		{
+			((PackedSprite)PaotaSprite).gameObject.SetActive(false);
+			((PackedSprite)DapaoSprite).gameObject.SetActive(false);
+			((PackedSprite)XiandanSprite).gameObject.SetActive(false);
+			((PackedSprite)HuoyanSprite).gameObject.SetActive(false);
+			((PackedSprite)LaserSprite).gameObject.SetActive(false);
+			((PackedSprite)BounceSprite).gameObject.SetActive(false);
+		}
+
+		
+		TankColCode=GameObject.Find("Tank").GetComponent<TankCollider>();
+
+
+		isreborn=false;
+		Na = gameObject.GetComponent<NavMeshAgent>();
+		TankNa=Target.GetComponent<NavMeshAgent>();
+		// Restricting both agents to area mask 1 keeps enemies and the tank on the default
+		// walkable area only.
+		Na.walkableMask=1;
+		TankNa.walkableMask=1;
+		
+	
+		FlameDama=PlayerPrefs.GetFloat("Dama_flamethrower");		
+		DamaRate=PlayerPrefs.GetFloat("Dama");
+		if(PauseGameController.GetInstance().GetCurrentLevel()==15)
+		{
+			HuojianKillText=GameObject.Find("HuojianKillText").GetComponent<SpriteText>();
+		}
+		if(PauseGameController.GetInstance().GetCurrentLevel()==8)
+		{
+			HuojianKillText=GameObject.Find("ShengyuText").GetComponent<SpriteText>();
+		}
+		// PlayerPrefs returns 0 for keys that have not been set. A stored zero is therefore
+		// treated as missing, which falls back to 195 flame damage and a damage rate of 1.
+		if(FlameDama==0)
+		{
+			FlameDama=195f;
+		}
+		if(DamaRate==0)
+		{
+			DamaRate=1f;
+		}
+
+		OP=OPS[0];
+		StartCoroutine(HPStart());
+		((PackedSprite)BurnSprite).Hide(true);
+		isAttacked=false;
+		isBurn=false;
+		// An enemy tagged "zhadan" uses a stand-off distance of 0.1, so in practice it always
+		// closes in on the tank. Other enemies stop when within 7 units and in line of sight.
+		if(Player.gameObject.tag=="zhadan")
+		{Tdis=0.1f;}
+		else
+		{Tdis=7f;}
+		isFind=false;
+		isDead=false;
+	}
+
+	/// <summary>
+	/// The 0.2 s delay gives EnemyCtrl time to fill Emy1–Emy4 before HP is read. An enemy whose tag
+	/// matches none of "1", "2", "3" or "zhadan" keeps the HP it already had.
+	/// </summary>
+	private IEnumerator HPStart()
+	{
+		yield return new WaitForSeconds(0.2f);
+		if(G.tag=="1")
+		{
+			HP=EnemyCtrl.Emy1.HP;	
+		}
+		if(G.tag=="2")
+		{
+			HP=EnemyCtrl.Emy2.HP;	
+		}
+		if(G.tag=="3")
+		{
+			HP=EnemyCtrl.Emy3.HP;	
+		}
+		if(G.tag=="zhadan")
+		{
+			HP=EnemyCtrl.Emy4.HP;	
+		}
+		
+	}
+	
+
+	/// <summary>
+	/// G and T are cached in Awake so they already exist when Start's coroutine and any early Dead
+	/// or Reborn calls use them.
+	/// </summary>
+	void Awake()
+	{
+		T=gameObject.transform;
+		G=gameObject;
+	}
+	
+	
+
+	
+	
+
+	void Update () {
+
+
+
+
+		
+		__currentLevel = PauseGameController.GetInstance().GetCurrentLevel();
+		// While paused, ResetPath and Stop freeze the agent, and setting the destination to its
+		// own position means it does not drift when unpaused. Returning here skips burn visuals,
+		// facing and chasing for the frame.
+		if(PauseGameController.GetInstance().GetIsPaused())
+		{
+			Na.ResetPath();
+			Na.Stop();
+	        Na.SetDestination(new Vector3(Player.position.x, Player.position.y, Player.position.z));
+			return;
+		}
+
+		if(isBurn==true)
+		{
+			((PackedSprite)BurnSprite).Hide(false);
+			zhaohuo.position=new Vector3(T.position.x,4f,T.position.z);
+			((PackedSprite)BurnSprite).DoAnim(0);
+		}
+		if(isBurn==false)
+		{
+			((PackedSprite)BurnSprite).Hide(true);
+		}
+		
+		Move.position=new Vector3(Player.position.x,Player.position.y,Player.position.z);
+		if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+		{
+		Paota.position=new Vector3(Player.position.x,Player.position.y,Player.position.z);
+		Zuobiao.position=new Vector3(Player.position.x,Zuobiao.position.y,Player.position.z);
+		}
+		
+		timer +=Time.deltaTime ;
+		
+		// The facing and animation block runs only once every 0.5 s, when timer passes 0.5. This
+		// keeps DoAnim from restarting the animation every frame. timer is a double and is reset
+		// to 0, not reduced by 0.5, so any time over 0.5 is discarded.
+		if(timer >0.5)
+		{
+			timer=0;
+			isFind=true;
+		}
+		if(isFind==true)
+		{
+			// The 180-degree yaw split flips Move (and Paota on levels 9, 16 and 21) by writing a
+			// raw quaternion. The turret sprite's local y is shifted between 0.5 and -0.1616383 so
+			// it stays aligned after the flip. At exactly 180 degrees both branches run and the
+			// second one wins.
+			if(Player.eulerAngles.y<=180)
+			{
+				Move.rotation = new Quaternion (0, 0, 0, 0);
+				if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+				{
+				Paota.rotation = new Quaternion (0, 0, 0, 0);
+				((PackedSprite)PaotaSprite).transform.localPosition=new Vector3(((PackedSprite)PaotaSprite).transform.localPosition.x,0.5f,((PackedSprite)PaotaSprite).transform.localPosition.z);
+				}
+			}
+			if(Player.eulerAngles.y>=180)
+			{
+				Move.rotation = new Quaternion (0, 0, 180, 0);
+				if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+				{
+					Paota.rotation = new Quaternion (0, 0, 180, 0);
+					((PackedSprite)PaotaSprite).transform.localPosition=new Vector3(((PackedSprite)PaotaSprite).transform.localPosition.x,-0.1616383f,((PackedSprite)PaotaSprite).transform.localPosition.z);
+				}
+			}
+			
+			
+			
+			// Player.rotation is a quaternion, so rotation.y is sin(yaw/2), not an angle. The
+			// threshold steps 0.995, 0.957, 0.882, 0.773, 0.634, 0.471, 0.29 and 0.098 split the
+			// yaw into bands from facing roughly backwards down to roughly forwards. Each band
+			// picks one direction frame. For example, a yaw of 100 degrees gives sin(50°) ≈ 0.766,
+			// which falls in the 0.634–0.773 band.
+			if(Player.rotation.y>0.995)
+			{
+				if(__currentLevel==9&&G.tag=="1")
+				{((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)PaotaSprite).DoAnim(0);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[0];}
+				else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)DapaoSprite).DoAnim(0);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[0];}
+				else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)XiandanSprite).DoAnim(0);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[0];}
+				else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(0);((PackedSprite)HuoyanSprite).DoAnim(0);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+				else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)BounceSprite).DoAnim(0);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[0];}
+				else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)LaserSprite).DoAnim(0);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[0];}else{((PackedSprite)MoveSprite).DoAnim(0);}
+			}
+			
+			
+			
+			
+			// Each band is closed at the top and open at the bottom, so a value that sits exactly
+			// on a threshold lands in only one band. On the weapon levels MoveSprite frames step
+			// by two (0, 2, 4, …); on other levels they step by one. The band below 0.098 uses
+			// MoveSprite frame 18, not 16.
+			if(Player.rotation.y>0.957)
+			{
+				if(Player.rotation.y<=0.995)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)PaotaSprite).DoAnim(1);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[1];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)DapaoSprite).DoAnim(1);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[1];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)XiandanSprite).DoAnim(1);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[1];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)HuoyanSprite).DoAnim(1);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)BounceSprite).DoAnim(1);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[1];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)LaserSprite).DoAnim(1);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[1];}else{((PackedSprite)MoveSprite).DoAnim(1);}
+				}
+			}
+		
+			if(Player.rotation.y>0.882)
+			{
+				if(Player.rotation.y<=0.957)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)PaotaSprite).DoAnim(2);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[2];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)DapaoSprite).DoAnim(2);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[2];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)XiandanSprite).DoAnim(2);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[2];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)HuoyanSprite).DoAnim(2);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)BounceSprite).DoAnim(2);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[2];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)LaserSprite).DoAnim(2);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[2];}else{((PackedSprite)MoveSprite).DoAnim(2);}
+				}
+			}
+		
+			if(Player.rotation.y>0.773)
+			{
+				if(Player.rotation.y<=0.882)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)PaotaSprite).DoAnim(3);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[3];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)DapaoSprite).DoAnim(3);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[3];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)XiandanSprite).DoAnim(3);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[3];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)HuoyanSprite).DoAnim(3);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)BounceSprite).DoAnim(3);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[3];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)LaserSprite).DoAnim(3);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[3];}else{((PackedSprite)MoveSprite).DoAnim(3);}
+				}
+			}
+		
+			if(Player.rotation.y>0.634)
+			{
+				if(Player.rotation.y<=0.773)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)PaotaSprite).DoAnim(4);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[4];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)DapaoSprite).DoAnim(4);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[4];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)XiandanSprite).DoAnim(4);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[4];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)HuoyanSprite).DoAnim(4);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)BounceSprite).DoAnim(4);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[4];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)LaserSprite).DoAnim(4);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[4];}else{((PackedSprite)MoveSprite).DoAnim(4);}
+				}
+			}
+		
+			if(Player.rotation.y>0.471)
+			{
+				if(Player.rotation.y<=0.634)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)PaotaSprite).DoAnim(5);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[5];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)DapaoSprite).DoAnim(5);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[5];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)XiandanSprite).DoAnim(5);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[5];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)HuoyanSprite).DoAnim(5);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)BounceSprite).DoAnim(5);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[5];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)LaserSprite).DoAnim(5);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[5];}else{((PackedSprite)MoveSprite).DoAnim(5);}
+				}
+			}
+		
+			if(Player.rotation.y>0.29)
+			{
+				if(Player.rotation.y<=0.471)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)PaotaSprite).DoAnim(6);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[6];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)DapaoSprite).DoAnim(6);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[6];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)XiandanSprite).DoAnim(6);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[6];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)HuoyanSprite).DoAnim(6);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)BounceSprite).DoAnim(6);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[6];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)LaserSprite).DoAnim(6);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[6];}else{((PackedSprite)MoveSprite).DoAnim(6);}
+				}
+			}
+		
+			if(Player.rotation.y>0.098)
+			{
+				if(Player.rotation.y<=0.29)
+				{
+					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)PaotaSprite).DoAnim(7);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[7];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)DapaoSprite).DoAnim(7);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[7];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)XiandanSprite).DoAnim(7);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[7];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)HuoyanSprite).DoAnim(7);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)BounceSprite).DoAnim(7);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[7];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)LaserSprite).DoAnim(7);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[7];}else{((PackedSprite)MoveSprite).DoAnim(7);}
+				}
+			}
+		
+			if(Player.rotation.y<=0.098)
+			{				
+				if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)PaotaSprite).DoAnim(8);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[8];}
+					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)DapaoSprite).DoAnim(8);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[8];}
+					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)XiandanSprite).DoAnim(8);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[8];}
+					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)HuoyanSprite).DoAnim(8);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)BounceSprite).DoAnim(8);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[8];}
+					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)LaserSprite).DoAnim(8);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[8];}else{((PackedSprite)MoveSprite).DoAnim(8);}
+			}
+		
+		
+			isFind=false;
+		}
+		
+
+
+		
+		
+			
+	
+		ray=new Ray(Player.position,Player.forward);
+		Dis=Vector3.Distance(Player.position,Target.position);		
+		// The ray starts at Player, which is this enemy's own body, and points forward; Target is
+		// the player's tank. While the tank is directly in line of sight and closer than Tdis, the
+		// agent holds its current position. Otherwise it paths toward the tank. When the distance
+		// equals Tdis exactly, neither branch applies, so the previous destination stays.
+		if(Physics.Raycast(ray, out hit, 1024)&&!PauseGameController.GetInstance().GetIsPaused())  
+		{
+
+			if(hit.collider.name=="Tank"&&Dis<Tdis)
+			{
+
+				Na.SetDestination(new Vector3(Player.position.x, Player.position.y, Player.position.z));
+			}
+			if(hit.collider.name!="Tank"||Dis>Tdis)
+			{
+				Na.SetDestination(new Vector3(Target.position.x, Target.position.y, Target.position.z));}
+		}	
+		
+		// This branch is only reached while paused, but Update has already returned earlier when
+		// paused. As written it never runs.
+		if(Physics.Raycast(ray, out hit, 1024)&&PauseGameController.GetInstance().GetIsPaused())  
+		{
+            Na.SetDestination(new Vector3(Player.position.x, Player.position.y, Player.position.z));
+		}	
+		
+
+
+		
+	
+		
+		
+		// LookAt runs every frame, after pathing, so the yaw read by the facing block always
+		// points at the tank.
+		Player.LookAt(Target);
+
+	}
+
+	
+	public GameObject SoundLose;
+	/// <summary>
+	/// Reborn moves the enemy back to OP and reactivates it, then restores HP and Dama from
+	/// EnemyCtrl according to tag. isDead is cleared last so that a Dead call arriving before this
+	/// point still counts as a repeat death.
+	/// </summary>
+	public void Reborn() {
+			
+		laterMove=false;	
+		isZibao=false;
+		isreborn=true;
+		isAttacked=false;
+		isBurn=false;
+		T.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z);
+		Move.position=new Vector3(OP.position.x, OP.position.y, OP.position.z);
+		G.SetActive (true);
+
+
+		int level = PauseGameController.GetInstance().GetCurrentLevel();
+		// On levels 16 and 21, every weapon sprite except Huoyan is hidden first. Only the one
+		// that matches the tag is shown again below.
+		if (level==16||level==21) 
+		{		
+			((PackedSprite)DapaoSprite).Hide(true);
+			((PackedSprite)LaserSprite).Hide(true);
+			((PackedSprite)XiandanSprite).Hide(true);
+			((PackedSprite)BounceSprite).Hide(true);
+
+		}
+		if (G.tag == "1") {
+			HP = EnemyCtrl.Emy1.HP;	
+			Dama=EnemyCtrl.Emy1.Dama;
+			if(level==9)
+			{((PackedSprite)PaotaSprite).Hide(false);
+
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);
+
+			}
+			if(level==16||level==21)
+			{
+				((PackedSprite)HuoyanSprite).Hide(false);
+
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+						HuoyanBullet.SetActive(true);
+			}
+			
+		}
+		if (G.tag=="2") {
+			
+			HP = EnemyCtrl.Emy2.HP;	
+			Dama=EnemyCtrl.Emy2.Dama;
+			if(level==9||level==16)
+			{((PackedSprite)DapaoSprite).Hide(false);
+
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+			}
+			if(level==21)
+			{((PackedSprite)BounceSprite).Hide(false);
+				
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+			}
+			
+		}
+		if (G.tag=="3") {
+			
+			HP = EnemyCtrl.Emy3.HP;	
+			Dama=EnemyCtrl.Emy3.Dama;
+			if(level==9||level==16)
+			{((PackedSprite)XiandanSprite).Hide(false);
+
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);		
+			}
+			if(level==21)
+			{((PackedSprite)LaserSprite).Hide(false);
+
+					Zuobiao.gameObject.SetActive(true);
+					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+			}
+			
+		}
+		if (G.tag=="zhadan") {
+			
+			HP = EnemyCtrl.Emy4.HP;	
+			Dama=EnemyCtrl.Emy4.Dama;
+			
+		}
+		isDead = false;
+		((PackedSprite)MoveSprite).Hide(false);
+
+	}
+
+
+
+
+	
+	
+	
+	/// <summary>
+	/// Dead awards score by tag (10, 15 or 20) and then a further 20 for the first death since the
+	/// last Reborn. It resets weapon timers, may drop a crystal, and parks the enemy 5000 units
+	/// away before deactivating it.
+	/// </summary>
+	public void Dead()
+	{
+
+		int level = PauseGameController.GetInstance().GetCurrentLevel();
+
+		if (level == 9||level==16||level==21) {
+
+			((PackedSprite)HuoyanSprite).Hide(true);
+			((PackedSprite)DapaoSprite).Hide(true);
+			((PackedSprite)LaserSprite).Hide(true);
+			((PackedSprite)BounceSprite).Hide(true);
+			((PackedSprite)XiandanSprite).Hide(true);
+			((PackedSprite)HuoyanSprite).Hide(true);
+			
+
+
+			((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).gameObject.SetActive(false);
+		}
+
+
+
+
+
+		
+		if(PlayerMove.SoundIndex==0){soundExp.audio.Play();}
+		
+		// The pause button's collider is disabled while the death sequence runs and re-enabled at
+		// the end. This prevents pausing partway through the sequence.
+		x.PauseBtn.collider.enabled=false;
+		isAttacked=false;
+		isBurn=false;
+		((PackedSprite)BurnSprite).Hide(true);
+		if(G.tag=="1")
+		{if (level != 9&&level!=16&&level!=21) {
+				
+			G.GetComponent<Enemy_Putong>().isReload = false;
+			G.GetComponent<Enemy_Putong>().Timer = 0;
+		}
+			if(level==9)
+			{
+				G.GetComponent<EnemyBulletClone>().Timer=0;
+				G.GetComponent<EnemyBulletClone>().zuobiao.gameObject.SetActive(false);
+			}	
+			if(level==16||level==21)
+			{
+				test++;
+				HuoyanBullet.SetActive(false);
+				HuoyanBullet.transform.GetChild(0).particleSystem.Stop();
+			}
+		
+					HP=EnemyCtrl.Emy1.HP;
+		x.Score+=10;}
+		if(G.tag=="2")
+		{			if(level==15&&(!EnemyCtrl.firstDie))
+			{
+				HuojianKill++;
+				HuojianKillText.Text=HuojianKill.ToString()+" / 50";
+				PlayerPrefs.SetInt("HuojianKill",HuojianKill);
+			}
+		if (level != 9&&level!=16&&level!=21) {
+			
+			G.GetComponent<Enemy_Huojian>().Timer = 0;
+		}
+			if(level==9||level==16)
+			{
+				((PackedSprite)DapaoSprite).Hide(true);
+				G.GetComponent<EnemyBulletClone2>().Timer=0;
+				G.GetComponent<EnemyBulletClone2>().zuobiao.gameObject.SetActive(false);
+			}	
+			if(level==21)
+			{
+				G.GetComponent<EnemyBulletClone4>().Timer=0;
+				G.GetComponent<EnemyBulletClone4>().zuobiao.gameObject.SetActive(false);
+			}
+		
+					HP=EnemyCtrl.Emy2.HP;
+		x.Score+=15;}
+		
+		if(G.tag=="3")
+		{if (level != 9&&level!=16&&level!=21) {
+				
+			G.GetComponent<Enemy_Dazui>().Timer = 0;
+		}
+			if(level==9||level==16)
+			{
+				G.GetComponent<EnemyBulletClone3>().Timer=0;
+				G.GetComponent<EnemyBulletClone3>().zuobiao.gameObject.SetActive(false);
+			}		
+			if(level==21)
+			{
+				G.GetComponent<EnemyBulletClone5>().Timer=0;
+				G.GetComponent<EnemyBulletClone5>().zuobiao.gameObject.SetActive(false);
+			}
+		
+			HP=EnemyCtrl.Emy3.HP;
+		x.Score+=20;
+		
+		
+	}
+		if(G.tag=="zhadan")
+		{
+					HP=EnemyCtrl.Emy4.HP;
+			// On level 8, a "zhadan" kill sets isDead itself. This makes the generic kill counting
+			// further down skip it, so the kill is counted once here. The win is triggered only
+			// once, at the 40th stored kill, and is guarded by EnemyCtrl.win.
+			if(level==8&&!this.isDead)
+			{	
+				this.isDead = true;
+					x.KillEnemy++;
+			x.Score+=20;
+				PlayerPrefs.SetInt("ZhadanKill",PlayerPrefs.GetInt("ZhadanKill")+1);
+				HuojianKillText.Text=PlayerPrefs.GetInt("ZhadanKill").ToString()+" / 40";
+				if(level==8&&PlayerPrefs.GetInt("ZhadanKill")>=40&&!EnemyCtrl.win)
+				{
+					x.Win();
+					EnemyCtrl.win=true;
+				}
+			}
+	
+
+
+		}
+
+
+		// If KillEnemy is still 0 at this point, all score added so far in this call is wiped. For
+		// example, a level-8 "zhadan" kill has already raised KillEnemy, so its score is kept.
+		if(x.KillEnemy==0){x.Score=0;}
+		// The explosion is placed at height 4, except on level 16 where it is placed at 0.
+		if(level!=16)
+		{Exp.gameObject.transform.position=new Vector3(T.position.x,4f,T.position.z);}
+		else
+		{Exp.gameObject.transform.position=new Vector3(T.position.x,0f,T.position.z);}
+		(( PackedSprite)Exp).DoAnim(0);
+		// isDead guards against double scoring, since burn ticks and a direct hit can each call
+		// Dead before Reborn.
+		if(!isDead)
+		{x.KillEnemy++;
+		x.Score+=20;
+		isDead = true;}
+						((PackedSprite)MoveSprite).Hide(true);
+		if (level == 9||level==16||level==21) {
+			
+			((PackedSprite)PaotaSprite).Hide(true);
+			((PackedSprite)DapaoSprite).Hide(true);
+			((PackedSprite)XiandanSprite).Hide(true);
+			((PackedSprite)LaserSprite).Hide(true);
+			((PackedSprite)HuoyanSprite).Hide(true);
+			((PackedSprite)BounceSprite).Hide(true);
+						
+
+
+						
+						
+						
+		}
+		CrsBornPos=T.position;
+		// kaiguan is in the range 0–499 inclusive and selects the crystal frame. Values that match
+		// no range leave the crystal on whatever frame it showed last.
+		int kaiguan = Random.Range (0, 500);
+						// Slot 0 is filled only while it is unused. Slot 1 needs slot 0 to be in
+						// use and kaiguan < 1, that is only kaiguan == 0. Its frame tests can
+						// never match at 0, and they write to CrystalPos[0] rather than [1].
+						if(!CrystalPos[0].GetComponent<CrystalControllerNew>().isUsed)
+						{CrystalPos[0].GetComponent<CrystalControllerNew>().isUsed=true;
+							CrystalPos[0].GetComponent<CrystalControllerNew>().timer=0;						CrystalPos[0].transform.parent.position=CrsBornPos;
+						if(level!=4)
+						{			if (kaiguan>20&&kaiguan<50||kaiguan>=75&&kaiguan<=105||kaiguan>=200&&kaiguan<300||kaiguan>=120&&kaiguan<150||kaiguan>=400&&kaiguan<=500) {
+				
+								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);
+					}
+							else if (kaiguan==50||kaiguan==3) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);}
+							else if (kaiguan==100||kaiguan==40) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							else if (kaiguan==10||kaiguan==30) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}}
+						if(level==4) 
+						{
+							if(kaiguan>20&&kaiguan<40||kaiguan>=75&&kaiguan<=95||kaiguan>=80&&kaiguan<100)
+							{
+								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);
+							}
+							else if (kaiguan==50||kaiguan==3) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);}
+							else if (kaiguan==100||kaiguan==40) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							else if (kaiguan==10||kaiguan==30) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}
+						}
+							((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).Hide(false);
+							((UIPanel)CrystalPos[0].GetComponent<UIPanel>()).BringIn();
+						CrystalPos[0].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
+						CrystalPos[0].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
+					}
+						if(CrystalPos[0].GetComponent<CrystalControllerNew>().isUsed&&(CrystalPos[1].GetComponent<CrystalControllerNew>().isUsed==false)&&kaiguan<1)
+						{CrystalPos[1].GetComponent<CrystalControllerNew>().isUsed=true;
+							CrystalPos[1].GetComponent<CrystalControllerNew>().timer=0;CrystalPos[1].transform.parent.position=CrsBornPos;
+						if(level!=4)
+						{			if (kaiguan>20&&kaiguan<40||kaiguan>=75&&kaiguan<=95||kaiguan>=80&&kaiguan<100||kaiguan>=120&&kaiguan<150||kaiguan>=180&&kaiguan<=200) {
+				
+								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);
+					}
+							else if (kaiguan>=50&&kaiguan<52) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);}
+							else if (kaiguan==100||kaiguan==40) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							else if (kaiguan==10||kaiguan==30) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}}
+						if(level==4) 
+						{
+							if(kaiguan>20&&kaiguan<40)
+							{
+								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);
+							}
+							else if (kaiguan==50||kaiguan==3) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);}
+							else if (kaiguan==100||kaiguan==40) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							else if (kaiguan==10||kaiguan==30) 
+							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}
+						}
+							((PackedSprite)CrystalPos[1].GetComponent<PackedSprite>()).Hide(false);
+							((UIPanel)CrystalPos[1].GetComponent<UIPanel>()).BringIn();
+						CrystalPos[1].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
+						CrystalPos[1].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
+					}
+						
+						// This block checks the same condition after slot 1 has just been marked
+						// used, so it cannot be true and never runs.
+						if(CrystalPos[0].GetComponent<CrystalControllerNew>().isUsed&&(CrystalPos[1].GetComponent<CrystalControllerNew>().isUsed==false)&&kaiguan<1)
+						{
+							CrystalPos[0].GetComponent<CrystalControllerNew>().timer=0;CrystalPos[0].transform.parent.position=CrsBornPos;
+							((UIPanel)CrystalPos[0].GetComponent<UIPanel>()).BringIn();
+							CrystalPos[0].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
+							CrystalPos[0].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
+					}
+		
+				
+		
+
+
+		// The body is moved 5000 units away before SetActive(false). This keeps it clear of the
+		// play area and of raycasts until Reborn places it back at OP.
+		T.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);
+		Move.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);
+		if(level==9||level==16||level==21)
+		{Paota.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);}
+		G.SetActive (false);
+		x.PauseBtn.collider.enabled=true;
+	
+	}
+	
+	/// <summary>
+	/// A flame hit deals FlameDama × DamaRate × TC.MultiDama right away and starts a burn. With the
+	/// default values (195 × 1 × 1), that is 195 damage. Each call starts a separate coroutine, so
+	/// overlapping burns stack their ticks.
+	/// </summary>
+	public void StartBurn()
+	{
+		StartCoroutine (Burnduration ());
+		isAttacked=true;
+		isBurn=true;	
+		HP-=FlameDama*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		
+		
+	}
+	/// <summary>
+	/// After the initial hit, the burn does five ticks of 4 × DamaRate × MultiDama, at 1, 2, 3, 4
+	/// and 5 s. HP below 1 calls Dead on any tick. Because Dead deactivates the object, Unity stops
+	/// this coroutine, and isBurn stays as Dead set it.
+	/// </summary>
+	private IEnumerator Burnduration()
+	{
+		yield return new WaitForSeconds(0.5f);
+		// isAttacked is true only during the first 0.5 s after a flame hit.
+		isAttacked=false;
+		yield return new WaitForSeconds(0.5f);
+		HP-=4f*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		yield return new WaitForSeconds(1f);
+		HP-=4f*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		yield return new WaitForSeconds(1f);
+		HP-=4f*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		yield return new WaitForSeconds(1f);
+		HP-=4f*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		yield return new WaitForSeconds(1f);
+		HP-=4f*DamaRate*TC.MultiDama;
+		if(HP<1)
+		{
+			Dead();
+		}
+		
+		isBurn=false;
+	}
+	/// <summary>
+	/// After 1 s this reactivates the object, and on level 9 also the Zuobiao marker. Unlike
+	/// Reborn, it does not reset HP or position.
+	/// </summary>
+	private IEnumerator EnmReborn()
+	{
+		yield return new WaitForSeconds (1f);
+
+		G.SetActive (true);
+		if (PauseGameController.GetInstance ().GetCurrentLevel () == 9) {
+						Zuobiao.gameObject.SetActive (true);
+				}
+	}
+	/// <summary>
+	/// This places the laser impact effect over the enemy at height 5 and plays its animation.
+	/// </summary>
+	public void jiguang()
+	{
+		jiguangdanzhuo.position=new Vector3(T.position.x,5f,T.position.z);
+			((PackedSprite)jiguangsprite).DoAnim(0);
+	}
+	/// <summary>
+	/// Every weapon sprite is deactivated before turretActive is read, so turretActive is always
+	/// false and none of them are turned back on.
+	/// </summary>
+	private void ChangeWeapon()
+	{
+		((PackedSprite)PaotaSprite).gameObject.SetActive(false);
+		((PackedSprite)DapaoSprite).gameObject.SetActive(false);
+		((PackedSprite)XiandanSprite).gameObject.SetActive(false);
+		((PackedSprite)HuoyanSprite).gameObject.SetActive(false);
+		((PackedSprite)LaserSprite).gameObject.SetActive(false);
+		((PackedSprite)BounceSprite).gameObject.SetActive(false);
+		
+		int weaponIndex=x.myc.WeaponIndex;
+		bool turretActive=((PackedSprite)PaotaSprite).gameObject.activeSelf;
+		if (weaponIndex==1&&turretActive)
+		{((PackedSprite)PaotaSprite).gameObject.SetActive(true);}
+		if (weaponIndex==2&&turretActive)
+		{((PackedSprite)DapaoSprite).gameObject.SetActive(true);}
+		if (weaponIndex==3&&turretActive)
+		{((PackedSprite)XiandanSprite).gameObject.SetActive(true);}
+		if (weaponIndex==4&&turretActive)
+		{((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+		if (weaponIndex==5&&turretActive)
+		{((PackedSprite)LaserSprite).gameObject.SetActive(true);}
+		if (weaponIndex==6&&turretActive)
+		{((PackedSprite)BounceSprite).gameObject.SetActive(true);}
+	}
+	/// <summary>
+	/// Shine1 and Shine2 wait 1 s and then start the shine animation on the two child sprites of
+	/// crystal slot 0 or slot 1.
+	/// </summary>
+	private IEnumerator Shine1()
+	{
+		yield return new WaitForSeconds(1f);
+		CrystalPos[0].transform.GetChild(0).GetComponent<PackedSprite>().PlayAnim(0);
+		CrystalPos[0].transform.GetChild(1).GetComponent<PackedSprite>().PlayAnim(0);
+	}
+	private IEnumerator Shine2()
+	{
+		yield return new WaitForSeconds(1f);
+		CrystalPos[1].transform.GetChild(0).GetComponent<PackedSprite>().PlayAnim(0);
+		CrystalPos[1].transform.GetChild(1).GetComponent<PackedSprite>().PlayAnim(0);
+	}
+}

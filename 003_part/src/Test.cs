@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Test : MonoBehaviour
+{
+	public UnityEngine.NavMeshAgent[] navMeshs;
+	public int[] testArray=new int[]{1,2,4,8,16,32};
+	public int index=1;
+	void DestoryObj(){	
+		// Each call adds the testArray entry at index to the first agent's walkable area mask, so
+		// repeated calls keep adding to it.
+		navMeshs[0].walkableMask+=testArray[index];
+	}
+}
