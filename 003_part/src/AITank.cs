@@ -38,7 +38,7 @@ public class AITank : MonoBehaviour ,IAgent
         // often as 4 and 5, and psGuns needs all 6 entries.
         psGuns[random].gameObject.SetActive(true);
         agent = gameObject.GetComponent<NavMeshAgent>();
-        myTree = BLNewBehaveLibrary0.InstantiateTree(BLNewBehaveLibrary0.TreeType.AI, this);
+        myTree = BLNewBehaveLibrary0.InstantiateTree(BLNewBehaveLibrary0.TreeType.Tank_Behave_Tree, this);
 
         while (Application.isPlaying && (null != myTree))
         {

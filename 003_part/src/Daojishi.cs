@@ -79,11 +79,11 @@ public class Daojishi : MonoBehaviour {
 		if (originFen == 0 && Miao.GetCurAnim().GetCurPosition() == 5 && HMiao.GetCurAnim().GetCurPosition() == 9 && MainCode.myc.HP > 0) {//倒计时结束
 			HMiao.GetCurAnim().SetCurrentFrame(0);//停止拉警报
 			Miao.GetCurAnim().SetCurrentFrame(0);
-			// Levels 7, 19 and 20 never win here, and level 10 needs at least 8 destroyed
-			// buildings, so without the goal it just sits at zero.
-			if (LevelIndex != 7 && LevelIndex != 10 && LevelIndex != 19 && LevelIndex != 20 && !isWin) {
+			// Levels 7, 19 and 20 never win here, level 22 has its own rule below, and level 10 needs
+			// at least 8 destroyed buildings, so without the goal it just sits at zero.
+			if (LevelIndex != 7 && LevelIndex != 10 && LevelIndex != 19 && LevelIndex != 20 && LevelIndex != 22 && !isWin) {
 				isWin = true;
-				MainCode.Win();//除去第7关，第10关，第19关，第20关，其他关卡只要时间结束就胜利
+				MainCode.Win();//除去第7关，第10关，第19关，第20关，第22关，其他关卡只要时间结束就胜利
 			}
 			if (LevelIndex == 10 && PlayerPrefs.GetInt("HouseCount") >= 8 && !isWin) {//第10关破坏超过8个卧底建筑物才胜利
 				isWin = true;

@@ -15,7 +15,7 @@ public class HighScoreController : MonoBehaviour {
 	public UIScrollList scrollList;
 	private string path;
 	private StreamWriter sw;
-	string stringURL = "http://203.0.113.10:9090/?";
+	public string stringURL = "http://203.0.113.10:9090/?";
 	private Player[] Players = new Player[50];
 	private GameObject[] rankRows = new GameObject[50];
 	private int errorPull;

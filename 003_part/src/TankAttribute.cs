@@ -364,7 +364,7 @@ public void LaserLevelUp()//火炬升级
             LaserLevel += 1;
             PlayerPrefs.SetInt("Crystal", Crystal);
             PlayerPrefs.SetInt("WL6", LaserLevel);//设置新的武器等级
-            PlayerPrefs.SetFloat("Dama_Laser", Dama_laser_array[LaserLevel]);//设置武器威力系数
+            PlayerPrefs.SetFloat("Dama_laser", Dama_laser_array[LaserLevel]);//设置武器威力系数
             LevelIndex.Text = "Level:" + PlayerPrefs.GetInt("WL6");
             if(LaserLevel<10)
             {

@@ -60,8 +60,9 @@ public class UICtrlNew : MonoBehaviour {
 	
 	void Start () {
 		
-		// GetGift 0 means today's reward has not been taken, and 1 means it has.
-		if(!PlayerPrefs.HasKey("GetGift"))
+		// GetGift 0 means today's reward has not been taken, and 1 means it has; on a day other than
+		// LastSignin (set at the claim and at quit) it is 0 again.
+		if(!PlayerPrefs.HasKey("GetGift") || PlayerPrefs.GetInt("LastSignin") != System.DateTime.Now.Day)
 			PlayerPrefs.SetInt("GetGift",0);
 		//keyboard add event
 		txtField.SetCommitDelegate( new EZKeyboardCommitDelegate(MyCommitDelegate) );
@@ -124,9 +125,10 @@ public class UICtrlNew : MonoBehaviour {
 		RewardPanel.BringIn();
 		EncouragementPanel.Dismiss();
 		ds.GetGift();
-	// Set after the gift is granted so that the next Start dismisses the reward panel straight
-	// away.
+	// Set after the gift is granted so that the next Start the same day dismisses the reward panel
+	// straight away.
 	PlayerPrefs.SetInt("GetGift",1);
+	PlayerPrefs.SetInt("LastSignin", System.DateTime.Now.Day);
 	}
 	
 	void shangchuan()
