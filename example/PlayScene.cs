@@ -3,7 +3,18 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+	/// The player's tank object, its controller and the level's controller, for the level's contents.
+	static GameObject tank;
+	static PlayerMove player;
+	static EnemyConLevel enemyCtrl;
+
 	static void Play()
+	{
+		PlayCore();
+		PlayContents();
+	}
+
+	static void PlayCore()
 	{
 	}
 }

@@ -51,7 +51,7 @@ namespace UnityEngine
 		{
 			if (!scenes.ContainsKey(scene)) { Debug.LogError("Level '" + scene + "' couldn't be loaded"); return; }
 			foreach (GameObject g in Objects.Where(g => g.transform.root.gameObject.keepOnLoad == false).ToArray())
-				DestroyNow(g);
+				if (!g.destroyed) DestroyNow(g);
 			Scene = scene;
 			Debug.Log("[engine] load " + scene);
 			List<GameObject> before = Objects.ToList();
@@ -159,7 +159,7 @@ namespace UnityEngine
 		internal static void DestroyNow(Object obj)
 		{
 			GameObject g = obj as GameObject;
-			if (g == null)
+			if (ReferenceEquals(g, null))
 			{
 				Component c = (Component)obj;
 				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) ((MonoBehaviour)c).Receive("OnDestroy", null, false);

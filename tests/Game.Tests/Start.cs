@@ -11,6 +11,7 @@ public abstract class Start : IDisposable
 		Engine.PrefsFolder = Path.Combine(Path.GetTempPath(), "tank-tests-" + Guid.NewGuid().ToString("N"));
 		Engine.Output = null;
 		Scenes.Start();
+		PauseGameController.GetInstance().SetIsPaused(false);
 	}
 
 	public void Dispose() { Scenes.Stop(); }
