@@ -1,6 +1,7 @@
 // The start: plays the engine's part. It holds what each scene holds (Scenes), loads "Logo",
 // runs the frame loop and reads typed lines from standard input.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -21,7 +22,7 @@ public static class Program
 		Scenes.Stop();
 	}
 
-	/// One typed line: frames, tap, send, key, click, type, add, show, prefs, quit.
+	/// One typed line: frames, tap, send, key, click, type, add, show, prefs, quit, server, network, screen.
 	public static void Command(string line)
 	{
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -38,12 +39,59 @@ public static class Program
 				field.Text = string.Join(" ", w.Skip(2));
 				field.Commit();
 				break;
-			case "add": Engine.Add(w[1], w.Skip(2).Select(Scenes.Script).ToArray()); break;
+			case "add":
+				Engine.Add(w[1], g => { foreach (string s in w.Skip(2).Where(s => s.Contains('='))) Set(g, s); },
+					w.Skip(2).Where(s => !s.Contains('=')).Select(Scenes.Script).ToArray());
+				break;
 			case "show": Show(Find(w[1])); break;
 			case "prefs": foreach (var p in PlayerPrefs.All) Console.WriteLine("  " + p.Key + " = " + p.Value); break;
 			case "quit": Engine.Quit(); break;
-			default: Console.WriteLine("? frames N | tap OBJ METHOD [ARG] | send OBJ METHOD [ARG] | key KEY [N] | click TEXT | type FIELD TEXT | add OBJ SCRIPT... | show OBJ | prefs | quit"); break;
+			// The phone's side: the leaderboard server stopped, the network off or on, the screen
+			// size (read as a scene loads).
+			case "server": if (w[1] == "stop") Scenes.Stop(); break;
+			case "network": Application.internetReachability = w[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
+			case "screen": Screen.width = int.Parse(w[1]); Screen.height = int.Parse(w[2]); break;
+			default: Console.WriteLine("? frames N | tap OBJ METHOD [ARG] | send OBJ METHOD [ARG] | key KEY [N] | click TEXT | type FIELD TEXT | add OBJ SCRIPT... [field=VALUE]... | show OBJ | prefs | quit | server stop | network off|on | screen W H"); break;
 		}
+	}
+
+	/// An add line's field=VALUE word: the first public field or property of that name on the new
+	/// object's components or on the object itself (as its scene would give it).
+	static void Set(GameObject g, string word)
+	{
+		string key = word.Substring(0, word.IndexOf('=')), value = word.Substring(word.IndexOf('=') + 1);
+		foreach (object o in g.GetComponents<Component>().Cast<object>().Append(g))
+		{
+			MemberInfo m = o.GetType().GetMember(key, BindingFlags.Public | BindingFlags.Instance)
+				.FirstOrDefault(x => x is FieldInfo || x is PropertyInfo && ((PropertyInfo)x).CanWrite);
+			if (m is FieldInfo) ((FieldInfo)m).SetValue(o, Value(((FieldInfo)m).FieldType, value));
+			else if (m is PropertyInfo) ((PropertyInfo)m).SetValue(o, Value(((PropertyInfo)m).PropertyType, value));
+			if (m != null) return;
+		}
+		throw new Exception("no field " + key + " on " + g.name);
+	}
+
+	/// A typed value: an object by name (or its Transform or component), a list a,b for an array,
+	/// x,y,z for a Vector3, time:value,... for an AnimationCurve, else a plain value.
+	static object Value(Type t, string v)
+	{
+		CultureInfo c = CultureInfo.InvariantCulture;
+		if (t.IsArray)
+		{
+			string[] parts = v.Split(',');
+			Array a = Array.CreateInstance(t.GetElementType(), parts.Length);
+			for (int i = 0; i < parts.Length; i++) a.SetValue(Value(t.GetElementType(), parts[i]), i);
+			return a;
+		}
+		if (t == typeof(Vector3)) { float[] f = v.Split(',').Select(x => float.Parse(x, c)).ToArray(); return new Vector3(f[0], f[1], f[2]); }
+		if (t == typeof(AnimationCurve))
+			return new AnimationCurve(v.Split(',').Select(k => k.Split(':')).Select(k => new Keyframe(float.Parse(k[0], c), float.Parse(k[1], c))).ToArray());
+		if (typeof(UnityEngine.Object).IsAssignableFrom(t))
+		{
+			GameObject o = Find(v);
+			return t == typeof(GameObject) ? o : t == typeof(Transform) ? o.transform : (object)o.GetComponent(t) ?? throw new Exception("no " + t.Name + " on " + v);
+		}
+		return t.IsEnum ? Enum.Parse(t, v) : Convert.ChangeType(v, t, c);
 	}
 
 	static GameObject Find(string name)
@@ -54,7 +102,8 @@ public static class Program
 	/// An object's scripts' public state and its sprites' state.
 	static void Show(GameObject g)
 	{
-		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position);
+		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position
+			+ (g.transform.localScale == Vector3.one ? "" : " scale " + g.transform.localScale));
 		foreach (Component c in g.GetComponents<Component>())
 		{
 			if (c is Transform) continue;

@@ -72,8 +72,8 @@ public class DailySignin : MonoBehaviour
 	lastSigninDay = PlayerPrefs.GetInt("LastSignin");
 	if(lastSigninDay != 0)
 	{
-		//check if consecutive
-		if((System.DateTime.Now.Day - lastSigninDay) == 1)
+		//check if consecutive: the stored day is yesterday's, across a month's end too
+		if(System.DateTime.Now.AddDays(-1).Day == lastSigninDay)
 		{
 			int cd = PlayerPrefs.GetInt("SigninDays");
 			signinDays = cd+1;

@@ -33,7 +33,9 @@ namespace UnityEngine
 		public string text { get { return request.IsCompletedSuccessfully ? request.Result : ""; } }
 
 		object IEnumerator.Current { get { return null; } }
-		bool IEnumerator.MoveNext() { return !isDone; }
+		// A step takes no real time here, so the coroutine waiting on the request waits in its next
+		// step for the answer (up to 10 s), as a phone spends frames on it: the answer is there then.
+		bool IEnumerator.MoveNext() { ((System.IAsyncResult)request).AsyncWaitHandle.WaitOne(10000); return !isDone; }
 		void IEnumerator.Reset() { }
 	}
 }
