@@ -45,7 +45,8 @@ public static partial class Scenes
 
 	public static Type Script(string name)
 	{
-		return typeof(Logo).Assembly.GetType(name) ?? throw new Exception("no script " + name);
+		return typeof(Logo).Assembly.GetType(name) ?? typeof(PackedSprite).Assembly.GetType(name)
+			?? typeof(GameObject).Assembly.GetType("UnityEngine." + name) ?? throw new Exception("no script " + name);
 	}
 
 	/// A new object of the scene, under parent, with these scripts.

@@ -7,7 +7,7 @@ public class WeaponScript : MonoBehaviour {
     private void Update() {
         if (networkView.isMine && Input.GetMouseButtonDown(0)) {
             if (Network.isServer) {
-                Fire();
+                networkView.RPC("Fire", RPCMode.Server);
             }
             else {
                 networkView.RPC("Fire", RPCMode.Server);

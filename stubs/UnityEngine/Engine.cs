@@ -65,13 +65,18 @@ namespace UnityEngine
 		}
 
 		/// Places scripts on a new object of the current scene, filled and woken as a scene's would be.
-		public static GameObject Add(string name, params Type[] scripts)
+		public static GameObject Add(string name, params Type[] scripts) { return Add(name, null, scripts); }
+		/// ... with setUp giving its inspector values (fields, parent, position) before it is filled and woken.
+		public static GameObject Add(string name, Action<GameObject> setUp, params Type[] scripts)
 		{
 			building = true;
 			GameObject go = new GameObject(name, scripts);
-			building = false;
+			try { if (setUp != null) setUp(go); }
+			catch { DestroyNow(go); throw; }
+			finally { building = false; }
 			Fill(go);
-			foreach (MonoBehaviour m in go.components.OfType<MonoBehaviour>().ToArray()) Wake(m);
+			if (go.activeInHierarchy)
+				foreach (MonoBehaviour m in go.components.OfType<MonoBehaviour>().ToArray()) Wake(m);
 			return go;
 		}
 

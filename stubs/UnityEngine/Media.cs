@@ -101,6 +101,7 @@ namespace UnityEngine
 		public Shader shader;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		public Material() { }
 		public Material(Material source) { color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
 		public void SetTextureOffset(string propertyName, Vector2 offset)
@@ -111,7 +112,8 @@ namespace UnityEngine
 		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
 		public void SetColor(string propertyName, Color c) { colors[propertyName] = c; if (propertyName == "_Color") color = c; }
 		public Color GetColor(string propertyName) { Color c; return colors.TryGetValue(propertyName, out c) ? c : color; }
-		public void SetFloat(string propertyName, float value) { }
+		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
+		public float GetFloat(string propertyName) { float f; return floats.TryGetValue(propertyName, out f) ? f : 0f; }
 		public void SetVector(string propertyName, Vector4 vector) { }
 	}
 	public partial class Renderer : Component
@@ -119,7 +121,8 @@ namespace UnityEngine
 		bool isEnabled = true;
 		Material own;
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
-		public Material sharedMaterial;
+		/// A scene's renderer holds its material.
+		public Material sharedMaterial = new Material();
 		public Material material
 		{
 			get { if (own == null) own = sharedMaterial == null ? new Material() : new Material(sharedMaterial); return own; }

@@ -45,6 +45,7 @@ namespace UnityEngine
 		}
 		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
 		{
+			if (!isServer) { Debug.LogError("Failed Network.Instantiate because we are not connected."); return null; }
 			Object copy = Object.Instantiate(prefab, position, rotation);
 			GameObject go = copy as GameObject ?? ((Component)copy).gameObject;
 			if (go.GetComponent<NetworkView>() == null) go.AddComponent<NetworkView>();
@@ -54,7 +55,15 @@ namespace UnityEngine
 		{
 			Platform.Request("Network.CloseConnection " + target);
 		}
-		internal static void Reset() { isServer = false; }
+		internal static void Reset()
+		{
+			isServer = false;
+			natFacilitatorIP = "";
+			natFacilitatorPort = 0;
+			MasterServer.ipAddress = "127.0.0.1";
+			MasterServer.port = 23466;
+			MasterServer.Hosts.Clear();
+		}
 	}
 
 	public static partial class MasterServer
@@ -76,7 +85,7 @@ namespace UnityEngine
 
 		public void RPC(string name, RPCMode mode, params object[] args)
 		{
-			Platform.Request("RPC " + name + " " + mode);
+			Platform.Request("RPC " + name + " " + mode + string.Concat(args.Select(a => " " + a)));
 			foreach (MonoBehaviour m in gameObject.components.OfType<MonoBehaviour>().ToArray())
 				foreach (MethodInfo rpc in m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 					.Where(x => x.Name == name && x.GetCustomAttributes(typeof(RPC), true).Length > 0))
