@@ -175,7 +175,8 @@ namespace UnityEngine
 			if (name.Contains("/"))
 			{
 				string[] parts = name.Trim('/').Split('/');
-				foreach (GameObject root in Engine.Objects.Where(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy).ToArray())
+				// A path from the root when it starts with '/', else from an object of that name anywhere.
+				foreach (GameObject root in Engine.Objects.Where(g => (g.transform.parent == null || !name.StartsWith("/")) && g.name == parts[0] && g.activeInHierarchy).ToArray())
 				{
 					Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
 					if (parts.Length == 1) return root;

@@ -203,7 +203,8 @@ namespace UnityEngine
 			foreach (Collider c in Active())
 			{
 				float d;
-				if (c.bounds.IntersectRay(ray, out d) && d <= best)
+				// As in Unity, a collider the ray starts inside is not hit.
+				if (!c.bounds.Contains(ray.origin) && c.bounds.IntersectRay(ray, out d) && d <= best)
 				{
 					best = d;
 					found = true;
@@ -237,7 +238,8 @@ namespace UnityEngine
 		Vector3 target;
 		bool hasPath, stopped;
 		public Vector3 destination { get { return target; } set { SetDestination(value); } }
-		public bool SetDestination(Vector3 target) { this.target = target; hasPath = true; return true; }
+		/// As in Unity 4, a new destination also resumes a stopped agent.
+		public bool SetDestination(Vector3 target) { this.target = target; hasPath = true; stopped = false; return true; }
 		public void Stop() { stopped = true; }
 		public void Stop(bool stopUpdates) { stopped = true; }
 		public void Resume() { stopped = false; }
