@@ -10,8 +10,7 @@ public static partial class Scenes
 	{
 		int level = PlayerPrefs.GetInt("LI");
 		Vector3 o = tank.transform.position;
-		GameObject bloodnew = GameObject.Find("Bloodnew");
-		PackedSprite blood = bloodnew == null ? null : bloodnew.GetComponent<PackedSprite>();
+		PackedSprite blood = GameObject.Find("Bloodnew").GetComponent<PackedSprite>();
 		GameObject exp = Sound("Exp");
 
 		// North of the start, 3 apart: one of each kind of scenery, each shot at from x = 3, 6, ... 21.
@@ -56,10 +55,12 @@ public static partial class Scenes
 				boss.JGP1 = Put("JGP1", boss.Eye, Vector3.zero, 0).transform;
 				boss.JGTP1 = Put("JGTP1", boss.transform, Vector3.zero, 0).transform;
 				Trigger(Put("BossJG", boss.JGTP1, new Vector3(0, 0, 8), 10));
-				boss.BossHP = Obj<UISlider>("BossHP", boss.transform);
 			}
-			bosses[0].OtherHP = bosses[bosses.Length - 1].BossHP;
-			bosses[bosses.Length - 1].OtherHP = bosses[0].BossHP;
+			if (level == 18)
+			{
+				bosses[0].OtherHP = bosses[1].BossHP = Obj<UISlider>("BossHP", bosses[1].transform);
+				bosses[1].OtherHP = bosses[0].BossHP = Obj<UISlider>("BossHP", bosses[0].transform);
+			}
 		}
 
 		// The spinning boss, south: its arm ("key") stops it at the key point, then its four helicopters
@@ -67,6 +68,7 @@ public static partial class Scenes
 		if (level == 22 || level == 23 || level == 24)
 		{
 			Boss1Controller boss = Boss(o + new Vector3(0, 0, -20), blood);
+			// The scene's HP, which level 24 keeps (Start sets the same on 22 and 23).
 			boss.HP = boss.MaxHP = 400000f;
 			boss.Boss2Tra = Put("Boss2Tra", boss.transform, Vector3.zero, 0).transform;
 			boss.BP = Points(11, boss.Boss2Tra, 36);
@@ -81,7 +83,7 @@ public static partial class Scenes
 			Transform[] homes = new Transform[4], helis = new Transform[4];
 			for (int i = 0; i < 4; i++)
 			{
-				Vector3 at = new Vector3(i % 2 == 0 ? -6 : 6, 0, i < 2 ? -6 : 6);
+				Vector3 at = new Vector3(6 * i - 9, 0, -6);
 				homes[i] = Trigger(Put((i + 1) + "PointO", boss.transform, at, 1)).transform;
 				GameObject heli = Put("Feiji" + (i + 1), null, boss.transform.position + at, 1, typeof(FeijiController), typeof(FeijiController1));
 				heli.tag = "feiji";
@@ -120,9 +122,8 @@ public static partial class Scenes
 	/// A sound of the scene, under "Music" as the tank's own are.
 	static GameObject Sound(string name)
 	{
-		GameObject music = GameObject.Find("Music") ?? Obj("Music", null);
-		Transform t = music.transform.Find(name);
-		return t != null ? t.gameObject : Obj(name, music.transform, typeof(AudioSource));
+		Transform music = GameObject.Find("Music").transform, t = music.Find(name);
+		return t != null ? t.gameObject : Obj(name, music, typeof(AudioSource));
 	}
 
 	/// A piece of scenery the weapons know by name ("Wall", oil drums "Collider") and tag; a house
@@ -175,7 +176,7 @@ public static partial class Scenes
 		Transform[] p = new Transform[n];
 		for (int i = 1; i < n; i++)
 		{
-			p[i] = Put("BP" + i, parent, Vector3.zero, 0).transform;
+			p[i] = Put("Gun" + i, parent, Vector3.zero, 0).transform;
 			p[i].localRotation = Quaternion.Euler(0, step * i, 0);
 		}
 		return p;

@@ -23,8 +23,9 @@ public class CrystalControllerNew : MonoBehaviour {
 			if(timer>15)
 			{
 				timer=0;
-				// z = 1000 puts it out of the play area instead of destroying it.
-				this.transform.position=new Vector3(transform.position.x,transform.position.y,1000);
+				// z = 1000 puts it out of the play area instead of destroying it; its holder goes, as
+				// the tank's pickup moves it, so the next drop brings the crystal along.
+				this.transform.parent.position=new Vector3(transform.parent.position.x,transform.parent.position.y,1000);
 				this.GetComponent<PackedSprite>().Hide(false);
 				isUsed=false;
 			}
