@@ -3,12 +3,11 @@ using UnityEngine;
 using Xunit;
 
 // Issue 5: fuel depots, base buildings and oil drums worn down by machine-gun rounds, blown up
-// once. Issue 11: the laser's upgrade, level 22's rule and the daily reward.
+// once. Issue 11: level 22's rule (the laser's upgrade is J18's, the daily reward J8's).
 public class SceneryTests : Start
 {
 	public SceneryTests()
 	{
-		PauseGameController.GetInstance().SetIsPaused(false);
 		PlayerMove.SoundIndex = 0;
 	}
 
@@ -87,31 +86,6 @@ public class SceneryTests : Start
 		AssertWreckTakesNoMore(drum, () => drum.isDead, drum.Exp, drum.Can, drum.Canhai, drum.soundExp);
 	}
 
-	[Fact]
-	public void LaserUpgradedInTheArmoryHitsHarderInPlay()
-	{
-		UICtrl ui = Engine.Add("UI", typeof(UICtrl)).GetComponent<UICtrl>();
-		ui.gameObject.SetActive(false);
-		ui.Kuang = new PackedSprite[10];
-		Engine.Fill(ui.gameObject);
-		TankAttribute armory = Engine.Add("TankAttribute", typeof(TankAttribute)).GetComponent<TankAttribute>();
-		armory.gameObject.SetActive(false);
-		armory.UI = ui;
-		armory.Crystal = 5000;
-		armory.LaserLevel = 9;
-		armory.Price_laser_array = new int[11];
-		armory.Price_laser_array[10] = 4000;
-		armory.Dama_laser_array = new float[11];
-		armory.Dama_laser_array[10] = 9000;
-		armory.LaserLevelUp();
-		Assert.Equal(10, PlayerPrefs.GetInt("WL6"));
-
-		LaserBullet shot = Engine.Add("LaserBullet", typeof(LineRenderer), typeof(LaserBullet)).GetComponent<LaserBullet>();
-		shot.gameObject.SetActive(true);
-		Engine.Run(1);
-		Assert.Equal(9000, shot.Dama);
-	}
-
 	[Theory]
 	[InlineData(9, false)]
 	[InlineData(10, true)]
@@ -139,43 +113,5 @@ public class SceneryTests : Start
 		PauseGameController.GetInstance().SetIsPaused(false);
 		Assert.Equal(won, tank.WinPanel.IsShown);
 		Assert.Equal(!won, tank.LosePanel.IsShown);
-	}
-
-	[Fact]
-	public void DailyRewardIsTakenOnceADayAndTheStreakGoesOn()
-	{
-		// Taken yesterday, the first day of the streak.
-		PlayerPrefs.SetInt("SoundIndex", 1);
-		PlayerPrefs.SetInt("GetGift", 1);
-		PlayerPrefs.SetInt("SigninDays", 0);
-		PlayerPrefs.SetInt("LastSignin", DateTime.Now.AddDays(-1).Day);
-		UICtrlNew menu = null;
-		Engine.Register("signin", () =>
-		{
-			menu = Scenes.Obj<UICtrlNew>("UICtrlNew");
-			menu.ds = Scenes.Obj<DailySignin>("DailySignin");
-			menu.DaySprite = new PackedSprite[9];
-			menu.Kelingqu = new PackedSprite[9];
-			menu.ds.psSignins = new PackedSprite[9];
-			menu.ds.psOK = new PackedSprite[9];
-		});
-		Engine.Load("signin");
-		Engine.Run(1);
-		Assert.Equal(0, PlayerPrefs.GetInt("GetGift"));
-		Assert.False(menu.Kelingqu[1].IsHidden());
-
-		Engine.Deliver("UICtrlNew", "lingqujiangli");
-		// DailySignin compares days of the month, so on the 1st yesterday is not seen as the day before.
-		Assert.Equal(DateTime.Now.Day > 1 ? 500 : 300, PlayerPrefs.GetInt("Crystal"));
-		Assert.Equal(1, PlayerPrefs.GetInt("GetGift"));
-		Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("LastSignin"));
-
-		// The game started again the same day: the reward is not offered again.
-		PlayerPrefs.Save();
-		Engine.Reset();
-		Engine.Load("signin");
-		Engine.Run(1);
-		Assert.Equal(1, PlayerPrefs.GetInt("GetGift"));
-		Assert.True(menu.Kelingqu[1].IsHidden());
 	}
 }
