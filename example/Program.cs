@@ -22,7 +22,7 @@ public static class Program
 		Scenes.Stop();
 	}
 
-	/// One typed line: frames, tap, send, key, click, type, add, show, prefs, quit, server, network, screen.
+	/// One typed line: frames, tap, send, key, touch, click, type, add, show, prefs, quit, server, network, screen.
 	public static void Command(string line)
 	{
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -33,6 +33,7 @@ public static class Program
 			case "tap":
 			case "send": Engine.Deliver(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); Engine.Run(1); break;
 			case "key": Input.Hold((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true), w.Length > 2 ? int.Parse(w[2]) : 1); Engine.Run(w.Length > 2 ? int.Parse(w[2]) : 1); break;
+			case "touch": Input.SetTouches(new Touch { position = new Vector2(float.Parse(w[1]), float.Parse(w[2])), phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[3], true) }); Engine.Run(1); break;
 			case "click": GUI.Click(string.Join(" ", w.Skip(1))); Engine.Run(1); break;
 			case "type":
 				UITextField field = Find(w[1]).GetComponent<UITextField>();
@@ -51,7 +52,7 @@ public static class Program
 			case "server": if (w[1] == "stop") Scenes.Stop(); break;
 			case "network": Application.internetReachability = w[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
 			case "screen": Screen.width = int.Parse(w[1]); Screen.height = int.Parse(w[2]); break;
-			default: Console.WriteLine("? frames N | tap OBJ METHOD [ARG] | send OBJ METHOD [ARG] | key KEY [N] | click TEXT | type FIELD TEXT | add OBJ SCRIPT... [field=VALUE]... | show OBJ | prefs | quit | server stop | network off|on | screen W H"); break;
+			default: Console.WriteLine("? frames N | tap OBJ METHOD [ARG] | send OBJ METHOD [ARG] | key KEY [N] | touch X Y PHASE | click TEXT | type FIELD TEXT | add OBJ SCRIPT... [field=VALUE]... | show OBJ | prefs | quit | server stop | network off|on | screen W H"); break;
 		}
 	}
 

@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static readonly List<string> Log = new List<string>();
 
 		public static void Register(string scene, Action build) { scenes[scene] = build; }
-		public static bool HasScene(string scene) { return scenes.ContainsKey(scene); }
 
 		/// A fresh engine: no objects, time at 0, no input; PlayerPrefs read back from their folder.
 		public static void Reset()
@@ -50,7 +49,7 @@ namespace UnityEngine
 		public static void Load(string scene)
 		{
 			if (!scenes.ContainsKey(scene)) { Debug.LogError("Level '" + scene + "' couldn't be loaded"); return; }
-			foreach (GameObject g in Objects.Where(g => g.transform.root.gameObject.keepOnLoad == false).ToArray())
+			foreach (GameObject g in Objects.ToArray())
 				if (!g.destroyed) DestroyNow(g);
 			Scene = scene;
 			Debug.Log("[engine] load " + scene);
@@ -225,7 +224,6 @@ namespace UnityEngine
 					m.awoken = m.started = false;
 					m.coroutines = new List<Coroutine>();
 					m.invokes = new List<KeyValuePair<float, string>>();
-					m.repeats = new Dictionary<string, float>();
 				}
 				if (cc is Transform) ((Transform)cc).Detached();
 				copy.Attach(cc);
@@ -342,11 +340,6 @@ namespace UnityEngine
 			if (value == null || type.IsInstanceOfType(value)) return value;
 			if (value is string && type.IsEnum) return Enum.Parse(type, (string)value);
 			return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
-		}
-
-		internal static Type FindType(string name)
-		{
-			return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
 		}
 
 		public static GameObject[] All { get { return Objects.ToArray(); } }

@@ -6,12 +6,11 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
+	public enum RPCMode { Server, Others }
 	public enum NetworkConnectionError { NoError = 0 }
 
 	public partial struct NetworkPlayer
 	{
-		public string ipAddress { get { return "127.0.0.1"; } }
 		public override string ToString() { return "0"; }
 		/// With one process there is nobody to rewind.
 		public static void RewindAll(double time) { }
@@ -27,7 +26,6 @@ namespace UnityEngine
 	public static partial class Network
 	{
 		public static bool isServer { get; private set; }
-		public static bool isClient { get { return false; } }
 		public static int port { get; private set; }
 		public static string natFacilitatorIP = "";
 		public static int natFacilitatorPort;

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size { get { return extents * 2f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 		public bool Intersects(Bounds b)
@@ -51,7 +50,6 @@ namespace UnityEngine
 		public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
 		public bool isTrigger;
 		public Vector3 center;
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 		protected virtual Vector3 LocalSize { get { return Vector3.one; } }
 		public Bounds bounds
 		{
@@ -68,26 +66,11 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 		protected override Vector3 LocalSize { get { return size; } }
 	}
-	public partial class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-		protected override Vector3 LocalSize { get { return Vector3.one * radius * 2f; } }
-	}
-	public partial class CapsuleCollider : Collider
-	{
-		public float radius = 0.5f, height = 2f;
-		protected override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
-	}
-	public partial class MeshCollider : Collider { }
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 	public partial class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity = true;
-		public float mass = 1f;
-		public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += mode == ForceMode.VelocityChange ? force : force / mass * Time.fixedDeltaTime; }
+		public Vector3 velocity;
+		public bool isKinematic;
 	}
 
 	public partial struct ContactPoint
@@ -99,10 +82,8 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public partial struct Ray
@@ -118,15 +99,12 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 	public partial struct LayerMask
 	{
 		public int value;
 		public static implicit operator int(LayerMask m) { return m.value; }
 		public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-		public static int NameToLayer(string layerName) { return 0; }
 	}
 
 	public static partial class Physics
@@ -217,35 +195,20 @@ namespace UnityEngine
 		{
 			return Raycast(new Ray(origin, direction), out hitInfo, distance, layerMask);
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, distance, layerMask);
-		}
-		public static bool Raycast(Ray ray, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, distance, layerMask);
-		}
 	}
 
 	/// Walks its transform straight towards its destination at its speed. No more.
 	public partial class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, stoppingDistance, angularSpeed = 120f, acceleration = 8f, radius = 0.5f;
+		public float speed = 3.5f, stoppingDistance;
 		public bool updateRotation = true, updatePosition = true;
 		public int walkableMask = -1;
 		Vector3 target;
 		bool hasPath, stopped;
-		public Vector3 destination { get { return target; } set { SetDestination(value); } }
 		/// As in Unity 4, a new destination also resumes a stopped agent.
 		public bool SetDestination(Vector3 target) { this.target = target; hasPath = true; stopped = false; return true; }
 		public void Stop() { stopped = true; }
-		public void Stop(bool stopUpdates) { stopped = true; }
-		public void Resume() { stopped = false; }
 		public void ResetPath() { hasPath = false; }
-		public bool hasPathFlag { get { return hasPath; } }
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(Flat(transform.position), Flat(target)) : 0f; } }
 		public Vector3 velocity { get; private set; }
 		static Vector3 Flat(Vector3 v) { return new Vector3(v.x, 0, v.z); }
 

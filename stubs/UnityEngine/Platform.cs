@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.Step * timeScale; } }
 		public static float fixedDeltaTime = Engine.Step;
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time; } }
 		public static int frameCount { get; private set; }
 		internal static void Reset() { timeScale = 1f; time = 0; realtimeSinceStartup = 0; frameCount = 0; }
 		internal static void Advance()
@@ -43,7 +42,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
 		public static IEnumerable<KeyValuePair<string, object>> All { get { return values.OrderBy(v => v.Key, StringComparer.Ordinal); } }
 
 		public static void Save()
@@ -68,27 +66,22 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, Mouse0
+		Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow,
+		A, D, S, W,
+		Mouse0
 	}
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public static partial class Input
 	{
 		static readonly Dictionary<KeyCode, int> held = new Dictionary<KeyCode, int>();
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
 		static List<Touch> touchList = new List<Touch>();
-		public static Vector3 mousePosition;
 
 		/// Host: holds a key for a number of steps.
 		public static void Hold(KeyCode key, int steps)
@@ -96,21 +89,14 @@ namespace UnityEngine
 			if (!held.ContainsKey(key)) down.Add(key);
 			held[key] = steps;
 		}
-		/// Host: the touches of the next step.
-		public static void SetTouches(params Touch[] touches) { touchList = touches.ToList(); }
 
 		public static bool GetKey(KeyCode key) { return held.ContainsKey(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetKey(string key) { return GetKey(Parse(key)); }
-		public static bool GetKeyDown(string key) { return GetKeyDown(Parse(key)); }
-		static KeyCode Parse(string key) { return (KeyCode)Enum.Parse(typeof(KeyCode), key.Replace(" ", ""), true); }
-		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
+		/// Host: the touches of the next step.
+		public static void SetTouches(params Touch[] touches) { touchList = touches.ToList(); }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static float GetAxis(string axis)
 		{
 			if (axis == "Horizontal") return (GetKey(KeyCode.RightArrow) || GetKey(KeyCode.D) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) || GetKey(KeyCode.A) ? 1 : 0);
@@ -121,25 +107,21 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down.Clear();
-			up.Clear();
 			foreach (KeyCode k in held.Keys.ToArray())
-				if (--held[k] <= 0) { held.Remove(k); up.Add(k); }
-			touchList = touchList.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
-				.Select(t => { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; return t; }).ToList();
+				if (--held[k] <= 0) held.Remove(k);
+			touchList.Clear();
 		}
-		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); touchList.Clear(); }
+		internal static void Reset() { held.Clear(); down.Clear(); touchList.Clear(); }
 	}
 
 	public static partial class Screen
 	{
 		public static int width = 800;
 		public static int height = 480;
-		public static bool sleepTimeout;
-		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
-	public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { Android }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static partial class Application
 	{
@@ -149,8 +131,6 @@ namespace UnityEngine
 		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return Engine.Scene; } }
 		public static string persistentDataPath { get { Directory.CreateDirectory(Engine.PrefsFolder); return Engine.PrefsFolder; } }
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static int targetFrameRate = 60;
 
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
 		public static AsyncOperation LoadLevelAsync(string name)
@@ -159,14 +139,11 @@ namespace UnityEngine
 			return Engine.pendingOperation = new AsyncOperation();
 		}
 		public static void OpenURL(string url) { Platform.Request("OpenURL " + url); }
-		public static void Quit() { Platform.Request("Application.Quit"); Engine.Quit(); }
 	}
 
 	public partial class AsyncOperation : YieldInstruction, IEnumerator
 	{
 		public bool isDone;
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public bool allowSceneActivation = true;
 		public bool MoveNext() { return !isDone; }
 		public void Reset() { }
 		public object Current { get { return null; } }
@@ -175,7 +152,6 @@ namespace UnityEngine
 	public partial class TextAsset : Object
 	{
 		public string text;
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}
 
 	public static partial class Resources
@@ -188,15 +164,12 @@ namespace UnityEngine
 				if (File.Exists(f)) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(f) };
 			return null;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 	}
 
 	public static partial class Debug
 	{
 		public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { Log("Error: " + message); }
 		public static void LogException(Exception e)
 		{
@@ -205,10 +178,6 @@ namespace UnityEngine
 		}
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}
 
 	public static partial class Engine
@@ -228,8 +197,8 @@ namespace UnityEngine
 		internal static void Request(string what) { Engine.Print("[platform] " + what); }
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum FullScreenMovieControlMode { CancelOnInput }
+	public enum FullScreenMovieScalingMode { Fill }
 	public static partial class Handheld
 	{
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
@@ -241,7 +210,6 @@ namespace UnityEngine
 		{
 			return PlayFullScreenMovie(path, bgColor, controlMode);
 		}
-		public static void Vibrate() { Platform.Request("Vibrate"); }
 	}
 
 	public partial class AndroidJavaObject : IDisposable
@@ -253,14 +221,11 @@ namespace UnityEngine
 			Platform.Request(className + "." + methodName + "(" + string.Join(", ", args) + ")");
 			if (methodName == "exitGame") Engine.Quit();
 		}
-		public T Call<T>(string methodName, params object[] args) { Call(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName)
 		{
 			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className + "." + fieldName);
 			return default(T);
 		}
-		public void CallStatic(string methodName, params object[] args) { Call(methodName, args); }
-		public T CallStatic<T>(string methodName, params object[] args) { return Call<T>(methodName, args); }
 		public void Dispose() { }
 	}
 	public partial class AndroidJavaClass : AndroidJavaObject
@@ -273,15 +238,11 @@ namespace UnityEngine
 	public static partial class GUI
 	{
 		static readonly HashSet<string> clicked = new HashSet<string>();
-		static readonly HashSet<string> shown = new HashSet<string>();
 		public static void Click(string text) { clicked.Add(text); }
 		public static bool Button(Rect position, string text)
 		{
-			shown.Add(text);
 			return clicked.Remove(text);
 		}
-		public static void Label(Rect position, string text) { shown.Add(text); }
-		public static string[] Shown { get { return shown.ToArray(); } }
 		internal static void EndFrame() { clicked.Clear(); }
 	}
 }

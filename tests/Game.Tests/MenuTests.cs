@@ -115,6 +115,18 @@ public class MenuTests : Start
 	}
 
 	[Fact]
+	public void TheArmorysPagesTurnWithAnUpwardSwipeOrTheAKey()
+	{
+		UICtrl ui = Menu();
+		Type("tap UICtrl binggongchang", "frames 50", "touch 200 250 Began", "touch 200 350 Ended");
+		Assert.Equal(2, ui.PanelIndex);
+		Type("touch 50 250 Began", "touch 50 350 Ended");
+		Assert.Equal(2, ui.PanelIndex);
+		Type("key A");
+		Assert.Equal(3, ui.PanelIndex);
+	}
+
+	[Fact]
 	public void J6_AirStrikesMinesShieldsAndRepairKitsAreBought()
 	{
 		Menu(2100);
