@@ -77,6 +77,18 @@ public class OtherTests : Start
 	}
 
 	[Fact]
+	public void TheSupplyBoxsWallBlinksInAndOutEveryPointSevenSeconds()
+	{
+		Type("add Box BoxAidController", "frames 1");
+		UIPanel wall = GameObject.Find("Box").GetComponent<BoxAidController>().BoxWall2;
+		Assert.True(wall.IsShown);
+		Type("frames 36");
+		Assert.False(wall.IsShown);
+		Type("frames 40");
+		Assert.True(wall.IsShown);
+	}
+
+	[Fact]
 	public void TheBobbingLoopsItsCurveAndTheMaskSetsTheSharedMaterial()
 	{
 		Type("add Bob MoveAnimation curve=0:0,1:4", "add Mask AlphaCtrl MeshRenderer", "frames 75");
