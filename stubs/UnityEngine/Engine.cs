@@ -87,18 +87,18 @@ namespace UnityEngine
 			{
 				Time.Advance();
 				MonoBehaviour[] live = Live();
-				foreach (MonoBehaviour m in live) if (!m.started && Alive(m)) { m.started = true; m.Receive("Start", null, false); }
+				foreach (MonoBehaviour m in live) if (!m.started && Alive(m)) { m.started = true; m.Receive("Start", null); }
 				if (Time.timeScale > 0)
 				{
-					foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("FixedUpdate", null, false);
+					foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("FixedUpdate", null);
 					Physics.Simulate();
 				}
-				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("Update", null, false);
+				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("Update", null);
 				foreach (GameObject g in Objects.ToArray())
 					if (g.activeInHierarchy)
 						foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray()) if (m.awoken && !m.destroyed) m.RunTimers();
-				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("LateUpdate", null, false);
-				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("OnGUI", null, false);
+				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("LateUpdate", null);
+				foreach (MonoBehaviour m in Live()) if (m.started) m.Receive("OnGUI", null);
 				GUI.EndFrame();
 				foreach (KeyValuePair<Object, float> d in doomed.Where(d => d.Value <= Time.time).ToArray())
 				{
@@ -129,8 +129,8 @@ namespace UnityEngine
 		{
 			if (m.awoken || m.destroyed) return;
 			m.awoken = true;
-			m.Receive("Awake", null, false);
-			if (m.enabled && !m.destroyed) m.Receive("OnEnable", null, false);
+			m.Receive("Awake", null);
+			if (m.enabled && !m.destroyed) m.Receive("OnEnable", null);
 		}
 
 		internal static void Added(Component c)
@@ -145,13 +145,13 @@ namespace UnityEngine
 				if (nowActive)
 				{
 					if (!m.awoken) { if (!building) Wake(m); }
-					else if (m.enabled) m.Receive("OnEnable", null, false);
+					else if (m.enabled) m.Receive("OnEnable", null);
 				}
 				else if (m.awoken)
 				{
 					m.StopAllCoroutines();
 					m.coroutines.Clear();
-					if (m.enabled) m.Receive("OnDisable", null, false);
+					if (m.enabled) m.Receive("OnDisable", null);
 				}
 			}
 			foreach (Transform c in g.transform.children.ToArray())
@@ -166,14 +166,14 @@ namespace UnityEngine
 			if (ReferenceEquals(g, null))
 			{
 				Component c = (Component)obj;
-				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) ((MonoBehaviour)c).Receive("OnDestroy", null, false);
+				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) ((MonoBehaviour)c).Receive("OnDestroy", null);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				return;
 			}
 			foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
 			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray())
-				if (m.awoken) m.Receive("OnDestroy", null, false);
+				if (m.awoken) m.Receive("OnDestroy", null);
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 			foreach (Component c in g.components) c.destroyed = true;
 			g.destroyed = true;
@@ -198,7 +198,6 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (Component c in map.Values.OfType<Component>())
 				Remap(c, map);
-			if (copy.transform.parent != null) copy.transform.parent = null;
 			Transform st = source.transform;
 			copy.transform.localPosition = st.position;
 			copy.transform.localRotation = st.rotation;
@@ -330,7 +329,7 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
-			foreach (MonoBehaviour m in Live()) m.Receive("OnApplicationQuit", null, false);
+			foreach (MonoBehaviour m in Live()) m.Receive("OnApplicationQuit", null);
 			PlayerPrefs.Save();
 			QuitRequested = true;
 		}

@@ -134,7 +134,7 @@ namespace UnityEngine
 			bool received = false;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour && !c.destroyed)
-					received |= ((MonoBehaviour)c).Receive(methodName, value, true);
+					received |= ((MonoBehaviour)c).Receive(methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
@@ -190,7 +190,7 @@ namespace UnityEngine
 				if (isEnabled == value) return;
 				isEnabled = value;
 				if (gameObject.activeInHierarchy && this is MonoBehaviour && ((MonoBehaviour)this).awoken)
-					((MonoBehaviour)this).Receive(value ? "OnEnable" : "OnDisable", null, false);
+					((MonoBehaviour)this).Receive(value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 	}
@@ -218,7 +218,7 @@ namespace UnityEngine
 		}
 
 		/// Calls the named method on this script if it has one; exceptions are logged, as in Unity.
-		internal bool Receive(string name, object value, bool withArgument)
+		internal bool Receive(string name, object value)
 		{
 			MethodInfo m = Method(GetType(), name);
 			if (m == null) return false;
@@ -262,7 +262,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<float, string> i in invokes.Where(i => i.Key <= Time.time).ToArray())
 			{
 				invokes.Remove(i);
-				Receive(i.Value, null, false);
+				Receive(i.Value, null);
 			}
 			foreach (Coroutine c in coroutines.ToArray())
 				if (!c.done && c.Ready()) c.Advance(this);

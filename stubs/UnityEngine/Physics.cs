@@ -170,7 +170,7 @@ namespace UnityEngine
 		static void Send(GameObject g, string message, object arg)
 		{
 			foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour>().ToArray())
-				if (m.awoken && m.enabled && !m.destroyed) m.Receive(message, arg, true);
+				if (m.awoken && m.enabled && !m.destroyed) m.Receive(message, arg);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
