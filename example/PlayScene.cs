@@ -37,21 +37,8 @@ public static partial class Scenes
 		Transform hud = Obj("HUD", null).transform, park = Obj("OP", null).transform;
 		park.position = away;
 
-		// The player, "MainCharacter/Tank": its fire points BP1..BP5 fan out ahead; the camera rig.
-		tank = Obj("Tank", Obj("MainCharacter", null).transform, typeof(BoxCollider), typeof(NavMeshAgent), typeof(TankCollider), typeof(PlayerMove));
-		((BoxCollider)tank.collider).size = tall;
-		player = tank.GetComponent<PlayerMove>();
-		player.TC = tank.GetComponent<TankCollider>();
-		player.TC.Blood = new[] { GameObject.Find("Bloodnew").GetComponent<PackedSprite>() };
-		player.TC.InfoXiuLibao = Obj<SpriteText>("InfoXiuLiBao", hud);
-		player.PauseBtn = Obj<UIButton>("PauseBtn", hud);
-		Obj("EP", tank.transform);
-		Transform[] bp = new Transform[5];
-		for (int i = 0; i < 5; i++)
-			(bp[i] = Obj("BP" + (i + 1), tank.transform).transform).localRotation = Quaternion.Euler(0, 12 * (i - 2), 0);
-		Obj<CameraCtrl>("Camera").Tank = tank.transform;
-
 		// The level's controller, its spawn points Pos on a ring and five groups of 8 under RP..RP5.
+		// It comes first: it reads the level's data in Start, which the tank's Start copies from.
 		GameObject ctrl = Obj("EnemyCtrl", null, typeof(EnemyConLevel), typeof(EnemyBorn));
 		enemyCtrl = ctrl.GetComponent<EnemyConLevel>();
 		EnemyBorn born = enemyCtrl.EnmBornCode = ctrl.GetComponent<EnemyBorn>();
@@ -65,6 +52,20 @@ public static partial class Scenes
 			for (int j = 0; j < 8; j++)
 				(sons[k][j] = Obj("sonPos" + j, rp).transform).localPosition = new Vector3(2 * (j % 4) - 3, 0, 2 * (j / 4) - 1);
 		}
+
+		// The player, "MainCharacter/Tank": its fire points BP1..BP5 fan out ahead; the camera rig.
+		tank = Obj("Tank", Obj("MainCharacter", null).transform, typeof(BoxCollider), typeof(NavMeshAgent), typeof(TankCollider), typeof(PlayerMove));
+		((BoxCollider)tank.collider).size = tall;
+		player = tank.GetComponent<PlayerMove>();
+		player.TC = tank.GetComponent<TankCollider>();
+		player.TC.Blood = new[] { GameObject.Find("Bloodnew").GetComponent<PackedSprite>() };
+		player.TC.InfoXiuLibao = Obj<SpriteText>("InfoXiuLiBao", hud);
+		player.PauseBtn = Obj<UIButton>("PauseBtn", hud);
+		Obj("EP", tank.transform);
+		Transform[] bp = new Transform[5];
+		for (int i = 0; i < 5; i++)
+			(bp[i] = Obj("BP" + (i + 1), tank.transform).transform).localRotation = Quaternion.Euler(0, 12 * (i - 2), 0);
+		Obj<CameraCtrl>("Camera").Tank = tank.transform;
 		Daojishi clock = Obj<Daojishi>("Daojishi", hud);
 		clock.Miao = Clock("Miao", clock.transform, 6, 0.1f);
 		clock.HMiao = Clock("HMiao", clock.transform, 10, 1f);

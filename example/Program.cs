@@ -104,6 +104,7 @@ public static class Program
 	static void Show(GameObject g)
 	{
 		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position
+			+ (g.transform.eulerAngles == Vector3.zero ? "" : " rotation " + g.transform.eulerAngles)
 			+ (g.transform.localScale == Vector3.one ? "" : " scale " + g.transform.localScale));
 		foreach (Component c in g.GetComponents<Component>())
 		{

@@ -76,11 +76,17 @@ public class DailySignin : MonoBehaviour
 		if(System.DateTime.Now.AddDays(-1).Day == lastSigninDay)
 		{
 			int cd = PlayerPrefs.GetInt("SigninDays");
-			signinDays = cd+1;
+			// The streak stops at the last reward, the 8th day's (a stored 7).
+			signinDays = Mathf.Min(cd+1, 7);
 			PlayerPrefs.SetInt("SigninDays",signinDays);
 			// The reward case is one more than the stored count. E.g. a stored 2 becomes 3, and
 			// reward case 4 is given.
 			signinDays += 1;
+		}
+		else
+		{
+			// A missed day starts the streak again.
+			PlayerPrefs.SetInt("SigninDays",0);
 		}
 	}
 	

@@ -55,11 +55,12 @@ public class PlayerMove : MonoBehaviour {
 
 	void Start () {
 		SoundIndex = PlayerPrefs.GetInt("SoundIndex");
-		// The armory's HP and Speed are rates; 0 means never upgraded.
+		// The armory's HP and Speed are rates; 0 means never upgraded. Speed's rates start from a
+		// base of 2 (2.05 is the armory's +5 %), so the tank moves at rate - 1 times its speed.
 		if(PlayerPrefs.GetFloat("HP") != 0)
 			HPupbound = HPupbound * PlayerPrefs.GetFloat("HP");
 		if(PlayerPrefs.GetFloat("Speed") != 0)
-			movespeed = movespeed * PlayerPrefs.GetFloat("Speed");
+			movespeed = movespeed * (PlayerPrefs.GetFloat("Speed") - 1f);
 		myc.HP = HPupbound;
 		HPscale = HP.transform.localScale;
 		// The level starts with the items owned (PN), counted on the HUD as NowPN.
@@ -81,6 +82,8 @@ public class PlayerMove : MonoBehaviour {
 		PauseGameController.GetInstance().SetTimeScale(1);
 		isPause = false;
 		isBegin = true;
+		// What the level's start scored while it cleared the enemy pool is not the player's.
+		Score = 0;
 	}
 
 	void Update () {
@@ -205,7 +208,9 @@ public class PlayerMove : MonoBehaviour {
 	{
 		if(UseItem(3))
 		{
-			StartCoroutine(Hudun());
+			// A shield used while one is up holds its full time from now.
+			StopCoroutine("Hudun");
+			StartCoroutine("Hudun");
 		}
 	}
 
@@ -234,6 +239,7 @@ public class PlayerMove : MonoBehaviour {
 		}
 		isPause = !isPause;
 		PauseGameController.GetInstance().SetIsPaused(isPause);
+		PauseGameController.GetInstance().SetTimeScale(isPause ? 0 : 1);
 	}
 
 	/// <summary>

@@ -40,7 +40,6 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Network.Reset();
-			MasterServer.Hosts.Clear();
 			PlayerPrefs.Load();
 		}
 

@@ -26,7 +26,6 @@ namespace UnityEngine
 	public static partial class Network
 	{
 		public static bool isServer { get; private set; }
-		public static int port { get; private set; }
 		public static string natFacilitatorIP = "";
 		public static int natFacilitatorPort;
 		public static double time { get { return Time.realtimeSinceStartup; } }
@@ -35,7 +34,6 @@ namespace UnityEngine
 		public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
 		{
 			isServer = true;
-			port = listenPort;
 			Platform.Request("Network.InitializeServer " + connections + " " + listenPort);
 			foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToArray())
 				g.SendMessage("OnServerInitialized", SendMessageOptions.DontRequireReceiver);
@@ -60,7 +58,6 @@ namespace UnityEngine
 			natFacilitatorPort = 0;
 			MasterServer.ipAddress = "127.0.0.1";
 			MasterServer.port = 23466;
-			MasterServer.Hosts.Clear();
 		}
 	}
 
@@ -68,10 +65,8 @@ namespace UnityEngine
 	{
 		public static string ipAddress = "127.0.0.1";
 		public static int port = 23466;
-		public static readonly List<string> Hosts = new List<string>();
 		public static void RegisterHost(string gameTypeName, string gameName, string comment = "")
 		{
-			Hosts.Add(gameName);
 			Platform.Request("MasterServer.RegisterHost " + gameTypeName + " " + gameName + " at " + ipAddress + ":" + port);
 		}
 	}

@@ -51,13 +51,16 @@ namespace UnityEngine
 		public bool isTrigger;
 		public Vector3 center;
 		protected virtual Vector3 LocalSize { get { return Vector3.one; } }
+		/// The world box that holds the turned box: each of its axes turned, their sizes summed.
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale;
-				Vector3 size = Vector3.Scale(LocalSize, new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
-				return new Bounds(transform.TransformPoint(center), size);
+				Vector3 size = Vector3.Scale(LocalSize, transform.lossyScale), world = Vector3.zero;
+				Quaternion r = transform.rotation;
+				foreach (Vector3 a in new[] { r * new Vector3(size.x, 0, 0), r * new Vector3(0, size.y, 0), r * new Vector3(0, 0, size.z) })
+					world += new Vector3(Mathf.Abs(a.x), Mathf.Abs(a.y), Mathf.Abs(a.z));
+				return new Bounds(transform.TransformPoint(center), world);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's WWW (UnityEngine): a real HTTP GET started when it is made; a
-// coroutine that yields it waits, as on a nested IEnumerator, until it is done.
+// Stand-in for the Unity engine's WWW (UnityEngine): a real HTTP GET started when it is made (it
+// fails while the phone's network is off); a coroutine that yields it waits, as on a nested
+// IEnumerator, until it is done.
 using System.Collections;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -11,9 +12,11 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<string> request;
 
+		// With the phone's network off the request fails at once, as a phone's would.
 		public WWW(string url)
 		{
-			request = Get(url);
+			request = Application.internetReachability == NetworkReachability.NotReachable
+				? Task.FromException<string>(new HttpRequestException("Network is unreachable")) : Get(url);
 		}
 
 		static async Task<string> Get(string url)

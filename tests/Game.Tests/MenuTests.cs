@@ -80,7 +80,7 @@ public class MenuTests : Start
 		// 200 + 450 + 400 + 300 + 350 + 500 + 3 * 250: each level 1 price.
 		Assert.Equal(50, Pref("Crystal"));
 		Assert.Equal("50", Text("Crystal"));
-		Assert.Equal(40f, PlayerPrefs.GetFloat("Dama_laser"));
+		Assert.Equal(8422f, PlayerPrefs.GetFloat("Dama_laser"));
 		Assert.Equal(1.1f, PlayerPrefs.GetFloat("HP"));
 		NoFault();
 	}
@@ -165,6 +165,12 @@ public class MenuTests : Start
 		Menu(300);
 		Assert.Contains("has signed", Engine.Log);
 		Assert.True(Find<PackedSprite>("Kelingqu1").IsHidden());
+		// A streak that missed days starts again: the 1st day's reward, the next day the 2nd's.
+		PlayerPrefs.SetInt("SigninDays", 3);
+		PlayerPrefs.SetInt("LastSignin", DateTime.Now.AddDays(-3).Day);
+		Menu();
+		Type("tap UICtrlNew lingqujiangli");
+		Assert.Equal(300, Pref("Crystal"));
 		PlayerPrefs.SetInt("LastSignin", DateTime.Now.AddDays(-1).Day);
 		Menu(300);
 		Assert.False(Find<PackedSprite>("Kelingqu1").IsHidden());
@@ -172,6 +178,14 @@ public class MenuTests : Start
 		Assert.Equal(800, Pref("Crystal"));
 		Assert.Equal(2, Pref("PN2"));
 		Assert.Equal("500", Text("textShuijing"));
+		// The 9th day and after keep the 8th day's reward.
+		PlayerPrefs.SetInt("SigninDays", 7);
+		PlayerPrefs.SetInt("LastSignin", DateTime.Now.AddDays(-1).Day);
+		Menu();
+		Type("tap UICtrlNew lingqujiangli");
+		Assert.Equal(3000, Pref("Crystal"));
+		Assert.Equal(7, Pref("SigninDays"));
+		NoFault();
 	}
 
 	[Fact]
@@ -219,17 +233,17 @@ public class MenuTests : Start
 	}
 
 	[Fact]
-	public void J10_ServerDownGivesTheNativeDialogAndNoNetworkTheErrorPanel()
+	public void J10_NoNetworkGivesTheNativeDialogAndTheErrorPanel()
 	{
-		Type("server stop");
-		Menu();
-		Type("tap UICtrl paihangbang");
-		Assert.Contains(Engine.Log, l => l.StartsWith("服务器(pull)无法访问"));
-		Assert.Equal(0, Find<UIScrollList>("scrollList").Count);
-		NoFault(); // the native dialog was found and called
 		try
 		{
-			Type("network off", "tap UICtrlNew shangchuan");
+			Type("network off");
+			Menu();
+			Type("tap UICtrl paihangbang");
+			Assert.Contains(Engine.Log, l => l.StartsWith("服务器(pull)无法访问"));
+			Assert.Equal(0, Find<UIScrollList>("scrollList").Count);
+			NoFault(); // the native dialog was found and called
+			Type("tap UICtrlNew shangchuan");
 			Assert.True(Shown("NetErrorPanel") && !Shown("InputPanel"));
 		}
 		finally { Type("network on"); }

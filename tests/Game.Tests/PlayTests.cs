@@ -54,7 +54,8 @@ public class PlayTests : Start
 	public void J17_TheTankMovesWhileAKeyIsHeldAndTheCameraAndTurretFollow()
 	{
 		PlayerMove p = Level(1, Armory(9));
-		float speed = 5 * PlayerPrefs.GetFloat("Speed");
+		// Speed level 1: the armory's +5 %.
+		float speed = 5 * 1.05f;
 		Assert.Equal(speed, p.movespeed, 3);
 		Type("key W 20");
 		Assert.True(new Vector3(0, 0, 0.4f * speed) == p.transform.position);
@@ -70,21 +71,25 @@ public class PlayTests : Start
 	public void J18_EachBoughtWeaponHurtsAnEnemyWithTheArmorysDamage()
 	{
 		PlayerMove p = Level(1, Armory(1, 2, 3, 4, 5, 6));
-		Type("frames 30");
+		// Turned east: the shots fly along x.
+		Type("key D 1", "frames 30");
 		NavMesh[] wave = Enemies();
 		string[] choose = { "jiqiang", "dapao", "xiandan", "huoyan", "jiguang", "fantan" };
 		string[] dama = { "machinegun", "cannon", "canister", "flamethrower", "laser", "bounce" };
+		// What each bullet does when never upgraded; the first upgrade does more.
+		float[] never = { 50, 952, 74, 195, 7656, 1235 };
 		// The cannon last: its blast stays active where it went off.
 		foreach (int w in new[] { 0, 2, 3, 4, 5, 1 })
 		{
 			foreach (NavMesh n in wave) n.transform.position = new Vector3(-60 - 10 * w, 0, 60);
 			NavMesh target = wave[w];
 			// Close for the flame; far enough for the canister that only its middle pellet hits.
-			target.transform.position = new Vector3(0, 0, w == 2 ? 8 : 3);
+			target.transform.position = p.transform.position + new Vector3(w == 2 ? 8 : 3, 0, 0);
+			target.HP = 20000;
 			Type("tap Tank " + choose[w], "tap Tank kaihuo", "frames 25");
 			Assert.Equal(w + 1, p.myc.WeaponIndex);
-			double hurt = 200 - target.HP, d = PlayerPrefs.GetFloat("Dama_" + dama[w]);
-			Assert.True(hurt == d, dama[w] + " " + hurt);
+			double hurt = 20000 - target.HP, d = PlayerPrefs.GetFloat("Dama_" + dama[w]);
+			Assert.True(hurt == d && d > never[w], dama[w] + " " + hurt);
 			Type("frames 60");
 		}
 		NoFault();
@@ -93,7 +98,7 @@ public class PlayTests : Start
 	[Fact]
 	public void J19_ItemsTakeOneFromTheStockAndDoTheirWork()
 	{
-		PlayerMove p = Level(1, Items(1, 2, 3, 4));
+		PlayerMove p = Level(1, Items(1, 2, 3, 3, 4));
 		Type("frames 30");
 		Assert.Equal(1, PlayerPrefs.GetInt("NowPN1"));
 		Type("tap Tank kongxi", "frames 1");
@@ -106,9 +111,12 @@ public class PlayTests : Start
 		Type("tap Tank hudun", "tap Tank jiuhuxiang");
 		Assert.True(p.isHudun);
 		Assert.Equal(p.HPupbound, p.myc.HP);
+		// A second shield used while the first is up holds 10 s from its use.
+		Type("frames 250", "tap Tank hudun", "frames 260");
+		Assert.True(p.isHudun);
 		for (int i = 1; i <= 4; i++) Assert.True(PlayerPrefs.GetInt("NowPN" + i) == 0 && PlayerPrefs.GetInt("PN" + i) == 0);
 		Assert.Equal(0, p.TC.KongxiNm.CurAnimIndex);
-		Assert.Equal(4, Achievement.PopUse());
+		Assert.Equal(5, Achievement.PopUse());
 		NoFault();
 	}
 
@@ -137,14 +145,21 @@ public class PlayTests : Start
 	}
 
 	[Theory]
-	[InlineData(9)]
-	[InlineData(16)]
-	[InlineData(21)]
-	public void J20_ArmedEnemiesOfLevels9_16_21ShootTheirWeapons(int level)
+	[InlineData(9, 0)]
+	[InlineData(16, 400)]
+	[InlineData(21, 500)]
+	public void J20_ArmedEnemiesOfLevels9_16_21ShootTheirWeaponsAndBombersCostTheLevelsBlow(int level, int blow)
 	{
 		PlayerMove p = Level(level);
+		// A bomber crashing into the tank costs the level's Enemy4Dama; level 9 takes none.
+		EnemyBorn born = Find<EnemyBorn>("EnemyCtrl");
+		born.RebornEnm(18, 0, born.sonPos);
+		Type("frames 16");
+		born.Navs[18].transform.position = p.transform.position;
+		Type("frames 1");
+		Assert.Equal(p.HPupbound - blow, p.myc.HP);
 		Type("frames 300");
-		Assert.True(p.myc.HP < p.HPupbound);
+		Assert.True(p.myc.HP < p.HPupbound - blow);
 		NoFault();
 	}
 
@@ -225,17 +240,19 @@ public class PlayTests : Start
 	[Fact]
 	public void J28_PauseFreezesTheEnemiesAndResumeFreesThem()
 	{
-		PlayerMove p = Level(1);
-		Type("frames 30", "tap Tank zanting");
+		PlayerMove p = Level(1, Items(3));
+		Type("frames 30", "tap Tank hudun", "tap Tank zanting");
 		Assert.True(PlayerMove.isPause && PauseGameController.GetInstance().GetIsPaused());
 		Vector3[] at = Enemies().Select(n => n.transform.position).ToArray();
-		Type("frames 50");
+		// Time stands still while paused: a shield taken before a 10.4 s pause still holds.
+		Type("frames 520");
 		Assert.Equal(at, Enemies().Select(n => n.transform.position));
 		Assert.True(Find<PackedSprite>("HMiao").IsPaused());
 		Type("tap Tank zanting", "frames 20");
 		Assert.False(PlayerMove.isPause || PauseGameController.GetInstance().GetIsPaused());
 		Assert.All(Enemies().Zip(at, (n, a) => n.Dis < Vector3.Distance(a, p.transform.position)), Assert.True);
 		Assert.False(Find<PackedSprite>("HMiao").IsPaused());
+		Assert.True(p.isHudun);
 	}
 
 	[Fact]
@@ -264,6 +281,8 @@ public class PlayTests : Start
 		Type("frames 300");
 		Assert.True(p.LosePanel.IsShown);
 		Assert.Equal(0, PlayerPrefs.GetInt("LR2") + PlayerPrefs.GetInt("IU3"));
+		// No kill, no score: what the level's start scored is not kept.
+		Assert.Equal(0, Achievement.WuJingScore());
 		Engine.Log.Clear();
 		Type("tap Tank chonglai", "frames 5");
 		Assert.Equal("play 1_2", Engine.Scene);
