@@ -168,8 +168,9 @@ public static partial class Scenes
 			h.ZBP = tank.transform;
 			h.ZB = (h.hongzhaCode = Shot<HongzhaRange>("ZB", true, 3, null)).transform;
 			h.ZB.position = park.position;
-			foreach (string f in new[] { "Daodan", "StartPosition", "HZ", "HZP", "HZSprite" })
+			foreach (string f in new[] { "StartPosition", "HZ", "HZP", "HZSprite" })
 				t.GetField(f).SetValue(h, Array.CreateInstance(t.GetField(f).FieldType.GetElementType(), 4));
+			h.Daodan = Enumerable.Range(0, 4).Select(i => Obj("Daodan" + i, null, typeof(EnemyBullet_Daodan)).transform).ToArray();
 		}
 		if (g is EnemyBulletClone) ((EnemyBulletClone)g).MachineGunBullet = Pool<MachineGunBulletNew>(6, "EnemyBullet", true, null);
 		if (g is EnemyBulletClone2)

@@ -83,9 +83,9 @@ public class DailySignin : MonoBehaviour
 			// reward case 4 is given.
 			signinDays += 1;
 		}
-		else
+		else if(System.DateTime.Now.Day != lastSigninDay)
 		{
-			// A missed day starts the streak again.
+			// A missed day (the last one neither yesterday nor today) starts the streak again.
 			PlayerPrefs.SetInt("SigninDays",0);
 		}
 	}

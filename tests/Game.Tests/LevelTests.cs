@@ -138,7 +138,10 @@ public class LevelTests : Start
 			launcher = All<Enemy_Huojian>().FirstOrDefault(h => h.hongzhaCode.isHongzha);
 		}
 		Assert.Equal(p.transform.position, launcher.ZB.position);
+		// Its rockets fly ahead at 15 a second, not with the soldier.
+		Vector3 rocket = launcher.Daodan[0].position;
 		Type("key RightArrow 25");
+		Assert.Equal(15 * 25 * Engine.Step, Vector3.Distance(rocket, launcher.Daodan[0].position), 2);
 		Assert.False(launcher.hongzhaCode.isHongzha);
 	}
 

@@ -165,6 +165,13 @@ public class MenuTests : Start
 		Menu(300);
 		Assert.Contains("has signed", Engine.Log);
 		Assert.True(Find<PackedSprite>("Kelingqu1").IsHidden());
+		// A same-day restart that quit without claiming keeps the streak.
+		PlayerPrefs.SetInt("SigninDays", 3);
+		PlayerPrefs.SetInt("LastSignin", DateTime.Now.Day);
+		PlayerPrefs.SetInt("GetGift", 0);
+		Menu();
+		Type("tap UICtrlNew lingqujiangli");
+		Assert.Equal(3, Pref("SigninDays"));
 		// A streak that missed days starts again: the 1st day's reward, the next day the 2nd's.
 		PlayerPrefs.SetInt("SigninDays", 3);
 		PlayerPrefs.SetInt("LastSignin", DateTime.Now.AddDays(-3).Day);
