@@ -102,7 +102,8 @@ public static partial class Scenes
 		player.FlameBullet = Shot<FlameGunBullet>("FlameGunBullet", true, 1, f => Obj("Flame", f.transform));
 		((BoxCollider)player.FlameBullet.collider).size = new Vector3(3, 10, 5);
 		player.FlameBullet.transform.position = away;
-		player.LaserBullet = Pool<LaserBullet>(3, "LaserBullet", true, l => Obj("Beam", l.transform), typeof(LineRenderer));
+		// Laser shots go back to the parking place, which their timer tells from a shot in flight.
+		player.LaserBullet = Pool<LaserBullet>(3, "LaserBullet", true, l => { Obj("Beam", l.transform); l.OP = park; }, typeof(LineRenderer));
 		Transform bounce = Obj("BounceBullet", null).transform;
 		player.BounceBullet = Pool<BounceBullet>(3, "BounceBullet", false, b => b.transform.parent = bounce);
 		Obj("zhuodan", Obj("Zhuoda5", null).transform, typeof(PackedSprite));
@@ -186,7 +187,8 @@ public static partial class Scenes
 			Transform holder = Obj("BounceGunBullet", null).transform;
 			((EnemyBulletClone4)g).BounceGunBullet = Pool<BouneBulletNew>(6, "EnemyBullet", false, b => b.transform.parent = b.tempRotation = holder);
 		}
-		if (g is EnemyBulletClone5) ((EnemyBulletClone5)g).LaserGunBullet = Pool<LaserBulletNew>(3, "EnemyBullet", true, b => Obj("Beam", b.transform), typeof(LineRenderer));
+		if (g is EnemyBulletClone5)
+			((EnemyBulletClone5)g).LaserGunBullet = Pool<LaserBulletNew>(3, "EnemyBullet", true, b => { Obj("Beam", b.transform); b.OP = park; }, typeof(LineRenderer));
 	}
 
 	/// A shot (or blast range) of the scene: a box collider of that size, the script, its own parts

@@ -84,8 +84,9 @@ public class AITank : MonoBehaviour ,IAgent
     /// </summary>
     void tankBodyUpdate()
     {
-        // This is the quaternion's z component, in [-1, 1], not an angle in degrees.
-        rotationY = transform.rotation.z;
+        // This is the quaternion's y component (the turn about the vertical axis), in [-1, 1], not
+        // an angle in degrees.
+        rotationY = transform.rotation.y;
 
         // Bands are tested from top to bottom and map to frames 0 to 18. Everything at or below
         // 0.0436, including negative values, gets frame 18.

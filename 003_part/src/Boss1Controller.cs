@@ -461,14 +461,15 @@ public class Boss1Controller : MonoBehaviour
 	private float flameHeavy;
 	/// <summary>
 	/// Damage is applied in two ticks half a second apart, and death is checked only after the
-	/// second tick. isBurn stays set for one second overall.
+	/// second tick; on level 18 the two-boss check in Update wins instead. isBurn stays set for one
+	/// second overall.
 	/// </summary>
 	IEnumerator StartBurn()
 	{
 		HP -= FlameDama * flameHeavy;
 		yield return new WaitForSeconds(0.5f);
 		HP -= FlameDama * flameHeavy;
-		if(HP < 1)
+		if(HP < 1 && LevelIndex != 18)
 		{
 			Dead();
 		}
@@ -506,7 +507,7 @@ public class Boss1Controller : MonoBehaviour
 		
 		// The laser hits only a living, unshielded player for whom TC.JGIndex is 1. Each hit
 		// removes 500 HP.
-		if(MainCode.myc.HP > 1 && !MainCode.isHudun && TC.JGIndex == 1)
+		if(MainCode.myc.HP > 0 && !MainCode.isHudun && TC.JGIndex == 1)
 		{
 			MainCode.myc.HP -= 500;
 			// The low-health bar animation starts once HP drops below 30% of HPupbound.

@@ -46,7 +46,7 @@ public class Boss_Aircraft : MonoBehaviour {
         }
         if (T.eulerAngles.y >= 180)
         {
-            T.rotation = new Quaternion(0, 0, 0, 0);//turnback
+            T.rotation = new Quaternion(0, 0, 0, 1);//turnback
         }
 
 

@@ -75,8 +75,8 @@ public class BounceBullet : MonoBehaviour {
 
 
 
-        // disappearControl is never cleared, so the 100 s timeout starts only once in this
-        // object's lifetime.
+        // disappearControl is cleared when the shell is hidden, so each activation starts one 100 s
+        // timeout.
         if (!disappearControl && G.activeSelf)
         {
             disappearControl = true;
@@ -137,7 +137,7 @@ public class BounceBullet : MonoBehaviour {
 			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
 			DanzhuoSprite.DoAnim(0);
             // Boss damage is Dama × DamaRate × MultiDama, e.g. 1235 × 1 × 2 = 2470. In levels 5
-            // and 18, tagged bosses go to the NavMesh branch instead.
+            // and 18, tagged bosses take no damage from this shell.
             if (X.gameObject.tag == "boss"&&(LevelIndex != 5)&&(LevelIndex != 18))
             {
                 X.gameObject.GetComponent<Boss1Controller>().HP -= Dama*DamaRate*TC.MultiDama;
@@ -148,7 +148,7 @@ public class BounceBullet : MonoBehaviour {
     
             }
    
-            else if (X.gameObject.tag != "Boss")
+            else if (X.gameObject.tag != "boss")
             {
                 // Regular enemies must carry a NavMesh component holding HP.
                 X.gameObject.GetComponent<NavMesh>().HP -= Dama*DamaRate * TC.MultiDama;
@@ -231,5 +231,11 @@ public class BounceBullet : MonoBehaviour {
 		A.position=OP.position;
 		G.SetActive(false);
 		reflectNum=0;
+    }
+
+    // A shell hidden before its timeout loses that timeout, so its next activation starts one.
+    void OnDisable()
+    {
+        disappearControl = false;
     }
 }

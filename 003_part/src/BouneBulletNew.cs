@@ -191,4 +191,10 @@ public class BouneBulletNew : MonoBehaviour {
 		G.SetActive(false);
 		reflectNum=0;
     }
+
+    // A shell hidden before its timeout loses that timeout, so its next activation starts one.
+    void OnDisable()
+    {
+        disappearControl = false;
+    }
 }

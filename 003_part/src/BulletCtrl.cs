@@ -53,13 +53,13 @@ public class BulletCtrl : MonoBehaviour
             if (BulletClones[i].activeSelf)
             {
                 // On a hit, the explosion is moved to the bullet, and the bullet is deactivated
-                // and parked at the origin.
+                // and parked back at its start on this enemy.
                 if ((transBulletClones[i].position.x - transPlayer.position.x) * (transBulletClones[i].position.x - transPlayer.position.x) + (transBulletClones[i].position.z - transPlayer.position.z) * (transBulletClones[i].position.z - transPlayer.position.z) < R_SQUARE)
                 {
                     transBulletBomb.position = transBulletClones[i].position;
                     psBulletBomb.DoAnim(0);
                     BulletClones[i].SetActive(false);
-                    transBulletClones[i].position = new Vector3(0, 0, 0);
+                    transBulletClones[i].localPosition = Bullet.transform.localPosition;
                 }
                 else
                 {
@@ -67,6 +67,11 @@ public class BulletCtrl : MonoBehaviour
                     // changes the speed.
                     transBulletClones[i].Translate(new Vector3(0,0,1) * R_SQUARE * Time.deltaTime);
                 }
+            }
+            else
+            {
+                // A spent bullet is fired again from this enemy.
+                BulletClones[i].SetActive(true);
             }
         }        
 	}    

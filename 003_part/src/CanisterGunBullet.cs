@@ -124,7 +124,7 @@ public class CanisterGunBullet : MonoBehaviour {
 				if(X.gameObject.GetComponent<Boss1Controller>().HP<1 && LevelIndex!=18)
 					X.gameObject.GetComponent<Boss1Controller>().Dead();
 			}
-			else if(X.gameObject.tag != "Boss")
+			else if(X.gameObject.tag != "boss")
 			{
 				X.gameObject.GetComponent<NavMesh>().HP-=(Dama*DamaRate*TC.MultiDama);
 				if(X.gameObject.GetComponent<NavMesh>().HP<1)

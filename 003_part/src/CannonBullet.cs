@@ -22,7 +22,11 @@ public class CannonBullet : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Unlike the canister shell, this keeps moving while the game is paused.
+		// Like the canister shell, this stops while the game is paused.
+		if(PauseGameController.GetInstance().GetIsPaused())
+		{
+			return;
+		}
 		A.Translate(Vector3.forward*10*Time.deltaTime);
 	}
 	

@@ -34,9 +34,8 @@ public class CannonRangeNew : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider X)
 	{
-		// Skipped while the shield is on or when HP is 1 or less, so a dead player isn't hit
-		// twice.
-		if(MainCode.myc.HP>1 && !MainCode.isHudun){
+		// Skipped while the shield is on or when HP is 0, so a dead player isn't hit twice.
+		if(MainCode.myc.HP>0 && !MainCode.isHudun){
 			MainCode.myc.HP-=Dama;
 			// Warns below 30% of max HP, e.g. under 300 when HPupbound is 1000.
 			if(MainCode.myc.HP<MainCode.HPupbound*0.3f){

@@ -46,8 +46,8 @@ public class CrystalController : MonoBehaviour {
 			Owner.isreborn=false;//必须加上，否则会重生成没有位置时水晶出现的位置错误的Bug
 			num=EnmKind(Owner.transform.parent.name);
 			CrystalPosFather.transform.position=Owner.CrsBornPos;
-			// The w component is forced to 0, so only the x, y and z of CrsBornRot are used.
-			CrystalPosFather.transform.rotation=new Quaternion(Owner.CrsBornRot.x,Owner.CrsBornRot.y,Owner.CrsBornRot.z,0);
+			// CrsBornRot holds the owner's rotation as Euler angles.
+			CrystalPosFather.transform.rotation=Quaternion.Euler(Owner.CrsBornRot);
 			ClearPosition();
 			SetPosition();
 			for(int i=1;i<=num;i++){
@@ -81,7 +81,8 @@ public class CrystalController : MonoBehaviour {
 					timer2Start=true;
 				}
 			}
-			// The timers only advance on frames where the drop condition holds.
+		}
+			// The timers advance on every frame once a crystal is shown.
 			if(timer1Start){
 				timer1+=Time.deltaTime;
 				if(timer1>100){
@@ -112,7 +113,6 @@ public class CrystalController : MonoBehaviour {
 					timer2Start=false;
 				}
 			}
-		}
 	}
 	
 	void ClearPosition(){//位置随机表初始化

@@ -28,11 +28,11 @@ public class EnemyBorn : MonoBehaviour {
     IEnumerator EnmRebron(int enmNum, int num, Transform[] sonPos)
 	{
 		// The spawn effect is skipped while the controller's firstDie is set, but the enemy still
-		// reborns.
+		// reborns at the given spawn slot.
+        Navs[enmNum].OP = sonPos[num];//将敌人归位点OP设置为预设的Transform
 		if (!EnmRebornControlCode.firstDie) 
 		{
 
-            Navs[enmNum].OP = sonPos[num];//将敌人归位点OP设置为预设的Transform
 			for (int i = 0; i < 3; i++) 
 			{
                 Navs[enmNum].ChongshengAnim[i].transform.position = new Vector3(Navs[enmNum].OP.position.x, Navs[enmNum].ChongshengAnim[i].transform.position.y, Navs[enmNum].OP.position.z);

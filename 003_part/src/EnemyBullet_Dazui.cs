@@ -66,9 +66,9 @@ public class EnemyBullet_Dazui : MonoBehaviour {
 		if (X.gameObject.name == "Tank") { 
 			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
 			DanzhuoSprite.DoAnim(0);
-			// Damage applies only while HP is above 1 and no shield is up; the impact sprite plays
+			// Damage applies only while HP is above 0 and no shield is up; the impact sprite plays
 			// either way.
-			if (MainCode.myc.HP > 1 && !MainCode.isHudun) {
+			if (MainCode.myc.HP > 0 && !MainCode.isHudun) {
 
 
 				MainCode.myc.HP -= Dama;

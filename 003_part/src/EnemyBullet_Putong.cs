@@ -93,7 +93,7 @@ public class EnemyBullet_Putong : MonoBehaviour {
 		if (X.gameObject.name == "Tank") { 
 			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
 			DanzhuoSprite.DoAnim(0);
-			if (MainCode.myc.HP > 1 && !MainCode.isHudun) {
+			if (MainCode.myc.HP > 0 && !MainCode.isHudun) {
 				
 				MainCode.myc.HP -= Dama;
 				// Warning plays once HP falls under 30% of the maximum, e.g. below 300 when
@@ -107,8 +107,8 @@ public class EnemyBullet_Putong : MonoBehaviour {
 				} 
 				MainCode.HPrefresh ();
 				
-				// Below 1 counts as dead, matching the HP > 1 gate above, so a tank at exactly 1
-				// HP takes no more shell damage.
+				// Below 1 counts as dead: HP is set to 0, which the gate above skips, so a dead tank
+				// takes no more shell damage.
 				if (MainCode.myc.HP < 1) {
 					MainCode.HP.DoAnim (1);
 					MainCode.myc.HP = 0f;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 /// <summary>
 /// Level controller: loads enemy stats and wave tables for the current level, spawns waves and
@@ -93,14 +94,14 @@ public class EnemyConLevel : MonoBehaviour {
 			ReadTxtFile.ReadFile ("EnemyAttributes");
 			// Keys are stat name plus level index, e.g. level 3 reads "Enemy1Dama3"; a missing key
 			// or bad number makes Parse throw and the rest of setup is skipped.
-			Emy1.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy1Dama" + LevelIndex));
-			Emy2.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy2Dama" + LevelIndex));
-			Emy3.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy3Dama" + LevelIndex));
-			Emy4.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy4Dama" + LevelIndex));
-			Emy1.HP = float.Parse (ReadTxtFile.GetValue ("Enemy1HP" + LevelIndex));
-			Emy2.HP = float.Parse (ReadTxtFile.GetValue ("Enemy2HP" + LevelIndex));
-			Emy3.HP = float.Parse (ReadTxtFile.GetValue ("Enemy3HP" + LevelIndex));
-			Emy4.HP = float.Parse (ReadTxtFile.GetValue ("Enemy4HP" + LevelIndex));
+			Emy1.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy1Dama" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy2.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy2Dama" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy3.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy3Dama" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy4.Dama = float.Parse (ReadTxtFile.GetValue ("Enemy4Dama" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy1.HP = float.Parse (ReadTxtFile.GetValue ("Enemy1HP" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy2.HP = float.Parse (ReadTxtFile.GetValue ("Enemy2HP" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy3.HP = float.Parse (ReadTxtFile.GetValue ("Enemy3HP" + LevelIndex), CultureInfo.InvariantCulture);
+			Emy4.HP = float.Parse (ReadTxtFile.GetValue ("Enemy4HP" + LevelIndex), CultureInfo.InvariantCulture);
 			ReadFile (LevelIndex);
 			// Wave kill thresholds are 1-based and filled by ReadFile, so this must come after it.
 			nowKillCount = KillCount [1];
@@ -370,7 +371,7 @@ public class EnemyConLevel : MonoBehaviour {
 		int cur = 0;
 		// Spawns rotate through the 4 spawn points, 0.3 s apart; cur steps once per 4 spawns and
 		// wraps after 7.
-		while(i <= Restrict){
+		while(i < Restrict){
 		if(cur>7){cur = 0;}
 		if(i%4 == 0 || i ==0){
 		EnmBornCode.FangRebornEnm(newEnemys[i] , cur, EnmBornCode.sonPos);}

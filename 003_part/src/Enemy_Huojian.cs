@@ -113,7 +113,7 @@ public class Enemy_Huojian : MonoBehaviour {
 		yield return new WaitForSeconds(0.2f);
 		HZ[3].position = new Vector3(HZP[3].position.x,HZP[3].position.y,HZP[3].position.z);	
 		HZSprite [3].DoAnim (0);
-		if (hongzhaCode.isHongzha && MainCode.myc.HP > 1 && !MainCode.isHudun) {
+		if (hongzhaCode.isHongzha && MainCode.myc.HP > 0 && !MainCode.isHudun) {
 			// The low-HP warning checks HP before the damage is taken away, unlike the shells.
 			if (MainCode.myc.HP < MainCode.HPupbound * 0.3f) {
 				Blood [0].PlayAnim (0); 

@@ -16,10 +16,11 @@ public class Enemy_Putong : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () { 
-		// While paused the burst is stopped and the timer set to 1, so after unpausing only 1.5
-		// more seconds of aiming are needed before firing.
+		// While paused the burst is stopped, its reload cleared and the timer set to 1, so after
+		// unpausing only 1.5 more seconds of aiming are needed before firing.
 		if(PauseGameController.GetInstance().GetIsPaused()){
 			StopCoroutine("Sheji");
+			isReload=false;
 			Timer=1;
 		}else{
 			// The timer only runs while the player is within 15 units, this enemy is alive and no
@@ -53,8 +54,7 @@ public class Enemy_Putong : MonoBehaviour {
 		Bullet[2].SetActive(true);
 		Bullet[2].transform.position=new Vector3(BP.position.x,BP.position.y,BP.position.z);
 		Bullet[2].transform.rotation=new Quaternion(BP.rotation.x,BP.rotation.y,BP.rotation.z,BP.rotation.w);
-		// Cleared only when the burst completes; if the coroutine is stopped by pause, isReload
-		// stays true.
+		// Cleared when the burst completes, or by a pause that stops it.
 		isReload=false;
 	}
 }

@@ -14,7 +14,7 @@ public class FeijiController1 : MonoBehaviour {
 	private int SoundIndex;
 	public SpriteText KillText;
 	public PlayerMove MainCode;
-	private bool isWin;
+	private static bool isWin;
 	
 	// Use this for initialization
 	private static int feijiKillCount = 0;
@@ -22,6 +22,7 @@ public class FeijiController1 : MonoBehaviour {
 		A=this.gameObject;
 		HP=500;
 		feijiKillCount = 0;
+		isWin = false;
 		SoundIndex=PlayerPrefs.GetInt("SoundIndex");
 		PlayerPrefs.SetInt("FeijiKill", 0);
 	}
@@ -38,7 +39,8 @@ public class FeijiController1 : MonoBehaviour {
 		Baozha.DoAnim(0);
 		Feiji.position=BP.position;
 		feijiKillCount++;
-		// Ten kills win the stage; isWin keeps Win from being called again on later kills.
+		// Ten kills win the stage; isWin, shared like the count, keeps Win from being called again on
+		// later kills.
 		KillText.Text=feijiKillCount.ToString()+" / 10"; 
 		PlayerPrefs.SetInt("FeijiKill", feijiKillCount);
 		StartCoroutine(LaterHPRefresh());

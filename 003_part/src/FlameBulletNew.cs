@@ -92,8 +92,8 @@ public class FlameBulletNew : MonoBehaviour {
 				isDaojishi=true;
 				StartCoroutine(Daojishi());
 			}
-			// Damage is skipped when HP is already at 1 or below, or while the shield is up.
-			if(MainCode.myc.HP>1 && !MainCode.isHudun){
+			// Damage is skipped when HP is already 0, or while the shield is up.
+			if(MainCode.myc.HP>0 && !MainCode.isHudun){
 				MainCode.myc.HP-=Dama;
 				count++;
 				// Below 30% of maximum HP the warning sound and blood effect play.

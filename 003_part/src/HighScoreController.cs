@@ -47,7 +47,7 @@ public class HighScoreController : MonoBehaviour {
 			PackedSprite[] alphas = new PackedSprite[0];
             
 			scrollList.ClearList(true);
-			for (int i = 0; i < 50; i++) {
+			for (int i = 0; i < 50 && i < Players.Length; i++) {
 				// 列表
 				rankRows[i] = Instantiate(PrefabRankRow) as GameObject;
 				rankRowTexts = rankRows[i].GetComponentsInChildren<SpriteText>();

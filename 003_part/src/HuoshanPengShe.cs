@@ -33,7 +33,7 @@ public class HuoshanPengShe : MonoBehaviour {
 	}
 	void OnTriggerStay(Collider X){
 		// isErupt is never reset here, so one eruption zone deals its 10 damage only once.
-		if(isPengshe && X.gameObject.name=="Tank" && !isErupt && MainCode.myc.HP>1 && !MainCode.isHudun){
+		if(isPengshe && X.gameObject.name=="Tank" && !isErupt && MainCode.myc.HP>0 && !MainCode.isHudun){
 			if(MainCode.myc.HP<MainCode.HPupbound*0.3f){
 				Blood.PlayAnim(0);
 			}

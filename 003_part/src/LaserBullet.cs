@@ -71,7 +71,7 @@ public class LaserBullet : MonoBehaviour {
 			return;
 		}
 		// timerControl makes sure only one Disappear timer runs per activation; it is cleared when
-		// the timer ends.
+		// the timer ends or the shot is hidden.
 		if( G.activeSelf && !timerControl)
 		{
 			StartCoroutine(Disappear());
@@ -242,14 +242,13 @@ public class LaserBullet : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Retires the shot 1.5 seconds after activation unless it is already parked, checked by x
-	/// only.
+	/// Retires the shot 1.5 seconds after activation unless it is already parked at OP.
 	/// </summary>
 	IEnumerator Disappear()
 	{
 		yield return new WaitForSeconds(1.5f);
 		
-		if(A.position.x != OP.position.x) 
+		if(A.position != OP.position) 
 		{
 			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 			G.SetActive(false);
@@ -258,6 +257,14 @@ public class LaserBullet : MonoBehaviour {
 			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
 			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
 		}
+		timerControl = false;
+	}
+	
+	/// <summary>
+	/// A shot hidden before its timer ends loses that timer, so its next activation starts one.
+	/// </summary>
+	void OnDisable()
+	{
 		timerControl = false;
 	}
 	

@@ -168,8 +168,8 @@ public class LaserBulletNew : MonoBehaviour {
 		
 		if(X.gameObject.name == "Tank")
 		{
-			// Damage is skipped while the shield is up or when HP is already 1 or less.
-			if(x.myc.HP>1&&!x.isHudun){
+			// Damage is skipped while the shield is up or when HP is already 0.
+			if(x.myc.HP>0&&!x.isHudun){
 				x.myc.HP = x.myc.HP - Dama;
 				// The warning plays below 30% of max HP. Example: max 1000 warns under 300. The
 				// sound only plays when SoundIndex is 0.
@@ -216,13 +216,13 @@ public class LaserBulletNew : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Parks and hides the shot after 1.5 seconds unless x already matches OP.
+	/// Parks and hides the shot after 1.5 seconds unless it is already at OP.
 	/// </summary>
 	IEnumerator Disappear()
 	{
 		yield return new WaitForSeconds(1.5f);
 		
-		if(A.position.x != OP.position.x) 
+		if(A.position != OP.position) 
 		{
 			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 			G.SetActive(false);
@@ -231,6 +231,14 @@ public class LaserBulletNew : MonoBehaviour {
 			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
 			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
 		}
+		timerControl = false;
+	}
+	
+	/// <summary>
+	/// A shot hidden before its timer ends loses that timer, so its next activation starts one.
+	/// </summary>
+	void OnDisable()
+	{
 		timerControl = false;
 	}
 	

@@ -80,8 +80,8 @@ public class MachineGunBulletNew : MonoBehaviour {
 		{
 			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
 			DanzhuoSprite.DoAnim(0);
-			// Shots do nothing at HP 1 or below or while the shield is up.
-			if(MainCode.myc.HP > 1 && !MainCode.isHudun)
+			// Shots do nothing at HP 0 or while the shield is up.
+			if(MainCode.myc.HP > 0 && !MainCode.isHudun)
 			{
 				MainCode.myc.HP -= Dama;
 				

@@ -557,6 +557,9 @@ public class NavMesh: MonoBehaviour {
 		isAttacked=false;
 		isBurn=false;
 		((PackedSprite)BurnSprite).Hide(true);
+		// Before the first kill counts, what was scored earlier is wiped; this kill's own score
+		// is added below.
+		if(x.KillEnemy==0){x.Score=0;}
 		if(G.tag=="1")
 		{if (level != 9&&level!=16&&level!=21) {
 				
@@ -649,9 +652,6 @@ public class NavMesh: MonoBehaviour {
 		}
 
 
-		// If KillEnemy is still 0 at this point, all score added so far in this call is wiped. For
-		// example, a level-8 "zhadan" kill has already raised KillEnemy, so its score is kept.
-		if(x.KillEnemy==0){x.Score=0;}
 		// The explosion is placed at height 4, except on level 16 where it is placed at 0.
 		if(level!=16)
 		{Exp.gameObject.transform.position=new Vector3(T.position.x,4f,T.position.z);}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class TankAttribute : MonoBehaviour {
 public UICtrl UICode;
@@ -186,23 +187,22 @@ void GetDama()
         // data file, even though the array holds floats.
         Dama_machinegun_array[i] = int.Parse(ReadTxtFile.GetValue("machinegundama" + i));//得到每个等级的坦克威力值数组里面的数据
         Price_machinegun_array[i] = int.Parse(ReadTxtFile.GetValue("machinegunprice" + i));
-        // float.Parse uses the current culture, so the decimal separator in the file has to match
-        // it.
-        Dama_canister_array[i] = float.Parse(ReadTxtFile.GetValue("canisterdama" + i));
+        // float.Parse reads the file's decimal point whatever the phone's culture.
+        Dama_canister_array[i] = float.Parse(ReadTxtFile.GetValue("canisterdama" + i), CultureInfo.InvariantCulture);
         Price_canister_array[i] = int.Parse(ReadTxtFile.GetValue("canisterprice" + i));
-        Dama_cannon_array[i] = float.Parse(ReadTxtFile.GetValue("cannondama" + i));
+        Dama_cannon_array[i] = float.Parse(ReadTxtFile.GetValue("cannondama" + i), CultureInfo.InvariantCulture);
         Price_cannon_array[i] = int.Parse(ReadTxtFile.GetValue("cannonprice" + i));
-        Dama_laser_array[i] = float.Parse(ReadTxtFile.GetValue("laserdama" + i));
+        Dama_laser_array[i] = float.Parse(ReadTxtFile.GetValue("laserdama" + i), CultureInfo.InvariantCulture);
         Price_laser_array[i] = int.Parse(ReadTxtFile.GetValue("laserprice"+ i));
-        Dama_flamethrower_array[i] = float.Parse(ReadTxtFile.GetValue("flamethrowerdama" + i));
+        Dama_flamethrower_array[i] = float.Parse(ReadTxtFile.GetValue("flamethrowerdama" + i), CultureInfo.InvariantCulture);
         Price_flamethrower_array[i] = int.Parse(ReadTxtFile.GetValue("flamethrowerprice" + i));
-        Dama_bounce_array[i] = float.Parse(ReadTxtFile.GetValue("bouncedama" + i));
+        Dama_bounce_array[i] = float.Parse(ReadTxtFile.GetValue("bouncedama" + i), CultureInfo.InvariantCulture);
         Price_bounce_array[i] = int.Parse(ReadTxtFile.GetValue("bounceprice" + i));
-        Rate_HP_array[i] = float.Parse(ReadTxtFile.GetValue("HPrate" + i));
+        Rate_HP_array[i] = float.Parse(ReadTxtFile.GetValue("HPrate" + i), CultureInfo.InvariantCulture);
         Price_HP_array[i] = int.Parse(ReadTxtFile.GetValue("HPprice" + i));
-        Rate_Speed_array[i] = float.Parse(ReadTxtFile.GetValue("Speedrate" + i));
+        Rate_Speed_array[i] = float.Parse(ReadTxtFile.GetValue("Speedrate" + i), CultureInfo.InvariantCulture);
         Price_Speed_array[i] = int.Parse(ReadTxtFile.GetValue("Speedprice" + i));
-        Rate_Dama_array[i] = float.Parse(ReadTxtFile.GetValue("Damarate" + i));
+        Rate_Dama_array[i] = float.Parse(ReadTxtFile.GetValue("Damarate" + i), CultureInfo.InvariantCulture);
         Price_Dama_array[i] = int.Parse(ReadTxtFile.GetValue("Damaprice" + i));
     }
 

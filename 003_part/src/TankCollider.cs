@@ -226,13 +226,13 @@ public class TankCollider : MonoBehaviour {
             }
             if (X.gameObject.GetComponent<BoxController>().i == 3)
             {
-                // Speed is multiplied only when no speed buff is running, so stacking boxes never
-                // raises it above 1.5x; jiasu divides it back once when the counter reaches 0.
-                if (jiasuIndex == 0) { x.movespeed = x.movespeed * 1.5f; }
+                // Speed is multiplied, and its one countdown started, only when no speed buff is
+                // running, so stacking boxes never raises it above 1.5x; jiasu divides it back once
+                // when the counter reaches 0.
+                if (jiasuIndex == 0) { x.movespeed = x.movespeed * 1.5f; StartCoroutine(jiasu()); }
                 jiasuIndex += 8;
                 BuffSprite2.Hide(false);
                 BuffSprite2.DoAnim(0);
-                StartCoroutine(jiasu());
                 StartCoroutine(InfoDismiss(InfoSpeed));
             }
             // Disabling the box stops it from colliding again on the next frame.

@@ -6,8 +6,7 @@ public class Test : MonoBehaviour
 	public int[] testArray=new int[]{1,2,4,8,16,32};
 	public int index=1;
 	void DestoryObj(){	
-		// Each call adds the testArray entry at index to the first agent's walkable area mask, so
-		// repeated calls keep adding to it.
-		navMeshs[0].walkableMask+=testArray[index];
+		// Each call sets the area bit of testArray at index in the first agent's walkable area mask.
+		navMeshs[0].walkableMask|=testArray[index];
 	}
 }

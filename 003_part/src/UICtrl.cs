@@ -88,6 +88,7 @@ public class UICtrl : MonoBehaviour {
     private bool pre;
     private bool xueyuanNext;
     private bool xueyuanPre;
+    private bool xueyuanShown;
     private bool isPause;
     public int InfoPanelIndex;
     public int MainMenuPanelIndex;
@@ -411,10 +412,12 @@ public class UICtrl : MonoBehaviour {
         }
 
 
-        // Selecting a level above 12 swaps in the second list, but only while that list is still
-        // at its hidden depth (z above 0.5).
-        if (LevelIndex > 12)
+        // A level above 12 (the last one played, or a selected one) swaps in the second list once,
+        // while that list is still at its hidden depth (z above 0.5); the player may then turn back
+        // to the first list.
+        if (LevelIndex > 12 && !xueyuanShown)
         {
+            xueyuanShown = true;
             if (xueyuanListTrs.position.z > 0.5f)
             {
                 if (LevelIndex == 12 || LevelIndex == 13)

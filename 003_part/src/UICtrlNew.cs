@@ -32,9 +32,9 @@ public class UICtrlNew : MonoBehaviour {
 	{
 		if(isNetworkOK())
 		{
-			// Content over 6 characters is trimmed and cut to its first 5 (e.g. "abcdefgh" becomes
+			// Content over 6 characters once trimmed is cut to its first 5 (e.g. "abcdefgh" becomes
 			// "abcde"). Content of 6 or fewer is only trimmed.
-			if (field.Content.Length > 6) {
+			if (field.Content.Trim().Length > 6) {
 				inputName=field.Content.Trim().Substring (0,5);
 			}
 			else

@@ -79,6 +79,63 @@ public class LevelTests : Start
 	}
 
 	[Fact]
+	public void ASecondSpeedBoxWhileTheFirstRunsEndsWithTheTanksOwnSpeed()
+	{
+		PlayerMove p = Level(1);
+		NoWaves();
+		Type("frames 30");
+		foreach (BoxController b in All<BoxController>()) b.i = 3;
+		// Through the first two boxes west of the start.
+		Type("key LeftArrow 60");
+		Assert.Equal(7.5f, p.movespeed);
+		Assert.InRange(p.TC.jiasuIndex, 15, 16);
+		Type("frames 1000");
+		Assert.Equal(5f, p.movespeed);
+	}
+
+	[Fact]
+	public void ALaserShotEndsAfterOneAndAHalfSecondsAlsoWhenAWallEndedItsLastFlight()
+	{
+		PlayerPrefs.SetInt("WL6", 1);
+		PlayerMove p = Level(1);
+		NoWaves();
+		// North from the start, along the line of its parking place (OP's x).
+		Type("tap Tank jiguang", "tap Tank kaihuo", "frames 80");
+		Assert.All(p.LaserBullet, l => Assert.False(l.gameObject.activeSelf));
+		// Each shot stopped by a wall ahead, then each fired again with nothing ahead.
+		Type("add Wall BoxCollider position=0,0,2");
+		for (int i = 0; i < 3; i++) Type("tap Tank kaihuo", "frames 80");
+		Engine.All.Last(g => g.name == "Wall").SetActive(false);
+		for (int i = 0; i < 3; i++)
+		{
+			Type("tap Tank kaihuo", "frames 5");
+			Assert.Contains(p.LaserBullet, l => l.gameObject.activeSelf);
+			Type("frames 75");
+			Assert.All(p.LaserBullet, l => Assert.False(l.gameObject.activeSelf));
+		}
+	}
+
+	[Fact]
+	public void AnEnemyLaserShotEndsAfterOneAndAHalfSecondsAlsoWhenItsLastFlightEndedEarly()
+	{
+		Level(21);
+		NoWaves();
+		// North, away from the tank, along the line of its parking place (OP's x).
+		GameObject shot = All<LaserBulletNew>()[0].gameObject;
+		shot.transform.position = new Vector3(0, 0, 3);
+		shot.SetActive(true);
+		Type("frames 80");
+		Assert.False(shot.activeSelf);
+		// Hidden early (as by a wall), then fired again.
+		shot.SetActive(true);
+		Type("frames 10");
+		shot.SetActive(false);
+		shot.SetActive(true);
+		Type("frames 80");
+		Assert.False(shot.activeSelf);
+	}
+
+	[Fact]
 	public void J24_SceneryNorthOfTheStartFallsToGunfireOnce()
 	{
 		Level(1);
@@ -174,10 +231,26 @@ public class LevelTests : Start
 		Type("key RightArrow 100", "key DownArrow 1", "key Space 1", "frames 80");
 		Assert.True(p.WinPanel.IsShown);
 
+		// A turret burnt down by the flame wins nothing while the other stands.
+		PlayerPrefs.SetInt("WL2", 1);
+		PlayerPrefs.SetFloat("Dama_flamethrower", 200000);
+		p = Level(18);
+		NoWaves();
+		bosses = All<Boss1Controller>().OrderBy(b => b.transform.position.x).ToArray();
+		p.transform.position = bosses[0].transform.position + new Vector3(0, 0, -2);
+		Type("tap Tank huoyan", "tap Tank kaihuo", "frames 60");
+		Assert.True(bosses[0].HP < 1 && bosses[1].HP >= 1);
+		Assert.False(p.WinPanel.IsShown);
+
 		p = Level(5);
 		NoWaves();
 		Type("key DownArrow 1", "key Space 1", "frames 80");
 		Assert.Equal(200000, Find<Boss1Controller>("Enemy").HP);
+		// Nor does the cannon's blast.
+		PlayerPrefs.SetInt("WL3", 1);
+		Type("tap Tank dapao", "tap Tank kaihuo", "frames 120");
+		Assert.Equal(200000, Find<Boss1Controller>("Enemy").HP);
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
 	}
 
 	[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -73,16 +74,23 @@ public class MenuTests : Start
 	[Fact]
 	public void J5_TheArmoryUpgradesEachWeaponAndStatForItsPrice()
 	{
-		Menu(3000);
-		Type("tap UICtrl binggongchang");
-		for (int x = 1; x <= 9; x++) Type("tap UICtrl ItemButton " + x, "tap UICtrl wuqishengji");
-		for (int x = 1; x <= 9; x++) Assert.Equal(1, Pref("WL" + x));
-		// 200 + 450 + 400 + 300 + 350 + 500 + 3 * 250: each level 1 price.
-		Assert.Equal(50, Pref("Crystal"));
-		Assert.Equal("50", Text("Crystal"));
-		Assert.Equal(8422f, PlayerPrefs.GetFloat("Dama_laser"));
-		Assert.Equal(1.1f, PlayerPrefs.GetFloat("HP"));
-		NoFault();
+		// On a phone whose numbers are written with a decimal comma.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Menu(3000);
+			Type("tap UICtrl binggongchang");
+			for (int x = 1; x <= 9; x++) Type("tap UICtrl ItemButton " + x, "tap UICtrl wuqishengji");
+			for (int x = 1; x <= 9; x++) Assert.Equal(1, Pref("WL" + x));
+			// 200 + 450 + 400 + 300 + 350 + 500 + 3 * 250: each level 1 price.
+			Assert.Equal(50, Pref("Crystal"));
+			Assert.Equal("50", Text("Crystal"));
+			Assert.Equal(8422f, PlayerPrefs.GetFloat("Dama_laser"));
+			Assert.Equal(1.1f, PlayerPrefs.GetFloat("HP"));
+			NoFault();
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 
 	[Fact]
@@ -219,6 +227,16 @@ public class MenuTests : Start
 		Assert.Equal(new[] { "5941", "第1名", "Player01" }, Array.ConvertAll(list.GetComponentsInChildren<SpriteText>(), t => t.Text)[..3]);
 		Assert.Equal("第3名", Text("myRanking"));
 		NoFault();
+
+		// A server that holds fewer than 50 players: each one is listed.
+		File.WriteAllText(Path.Combine(Engine.PrefsFolder, "players.json"),
+			"[{\"Name\":\"Player01\",\"ScoreAchieve\":9},{\"Name\":\"Player02\",\"ScoreAchieve\":8},{\"Name\":\"Player03\",\"ScoreAchieve\":7}]");
+		Scenes.Stop();
+		Scenes.Start();
+		Menu();
+		Type("tap UICtrl paihangbang", "frames 1");
+		Assert.Equal(3, Find<UIScrollList>("scrollList").Count);
+		NoFault();
 	}
 
 	[Fact]
@@ -260,6 +278,7 @@ public class MenuTests : Start
 	public void J11_LevelSelectKeepsLockedLevelsShowsStarsAndPagesTheMaps()
 	{
 		PlayerPrefs.SetInt("IU2", 1);
+		PlayerPrefs.SetInt("IU13", 1);
 		PlayerPrefs.SetInt("LR2", 2);
 		UICtrl ui = Menu();
 		Type("tap UICtrl kaishiyouxi", "tap UICtrl LevelSelect 3");
@@ -273,6 +292,10 @@ public class MenuTests : Start
 		Type("tap UICtrl TurnXueyuan", "frames 1");
 		Assert.Equal(0.05f, GameObject.Find("xueyuanListTrs").transform.position.z);
 		Assert.Equal(new[] { 0f, 0f }, new[] { Z("ButtonXueyuanToChengshi"), Z("ButtonNextXueyuan") });
+		// With a level of the second map chosen, the first map's list can be turned back to.
+		Type("tap UICtrl LevelSelect 13", "tap UICtrl TurnChengshi", "frames 1");
+		Assert.Equal(13, ui.LevelIndex);
+		Assert.Equal(0.05f, GameObject.Find("chengshiListTrs").transform.position.z);
 	}
 
 	[Fact]

@@ -51,7 +51,7 @@ public class OtherTests : Start
 	{
 		Engine.Load("play 1_1");
 		Transform player = GameObject.Find("Tank").transform;
-		Type("add Bot AITank transPlayer=Tank position=40,0,40", "frames 1");
+		Type("add Bot AITank transPlayer=Tank position=-40,0,0", "frames 1");
 		AITank tank = Find<AITank>("Bot");
 		Behave.Runtime.Tree tree = (Behave.Runtime.Tree)typeof(AITank).GetField("myTree", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tank);
 		float[] ticks = Enumerable.Range(0, 49).Select(i => { Type("frames 1"); return tree.LastTickTime; }).Where(t => t > 0).Distinct().ToArray();
@@ -59,10 +59,11 @@ public class OtherTests : Start
 		Assert.All(ticks.Skip(1).Zip(ticks, (a, b) => a - b), gap => Assert.InRange(gap, 0.19f, 0.23f));
 		Assert.Equal(1, tree.LastTicked);
 		Assert.Equal((int)BLNewBehaveLibrary0.ActionType.Unknown, tree.LastTickedAction);
-		Assert.InRange(Vector3.Distance(tank.transform.position, new Vector3(40, 0, 40)), 3.4f, 3.6f);
-		Assert.True(Vector3.Distance(tank.transform.position, player.position) < Vector3.Distance(new Vector3(40, 0, 40), player.position));
+		Assert.InRange(Vector3.Distance(tank.transform.position, new Vector3(-40, 0, 0)), 3.4f, 3.6f);
+		Assert.True(Vector3.Distance(tank.transform.position, player.position) < Vector3.Distance(new Vector3(-40, 0, 0), player.position));
 		Assert.Single(tank.psGuns, g => g.CurAnimIndex == 0 && g.gameObject.activeSelf);
-		Assert.InRange(tank.tankBodySprite.CurAnimIndex, 0, 18);
+		// Heading east, a quarter turn: its rotation's y is sin 45°, frame 9.
+		Assert.Equal(9, tank.tankBodySprite.CurAnimIndex);
 	}
 
 	[Fact]
@@ -132,15 +133,16 @@ public class OtherTests : Start
 		Assert.All(bullets, b => Assert.True(b.activeSelf));
 		Type("frames 5");
 		BulletCtrl ctrl = Find<BulletCtrl>("Homing");
-		Assert.All(bullets, b => Assert.False(b.activeSelf));
 		Assert.Equal(0, ctrl.psBulletBomb.CurAnimIndex);
 		Assert.InRange(20 - ctrl.transBulletBomb.position.z, 0, Mathf.Sqrt(10));
+		// Each burst bullet is fired again from the enemy.
+		Assert.All(bullets, b => Assert.True(b.activeSelf && Vector3.Distance(b.transform.position, ctrl.transform.position) < 2));
 	}
 
 	[Fact]
-	public void DestoryObjAddsTheIndexedBitToTheFirstAgentsMaskOnEveryCall()
+	public void DestoryObjSetsTheIndexedAreaBitInTheFirstAgentsMask()
 	{
-		Type("add Agent NavMeshAgent", "add T Test navMeshs=Agent", "send T DestoryObj", "send T DestoryObj");
-		Assert.Equal(-1 + 2 + 2, Find<NavMeshAgent>("Agent").walkableMask);
+		Type("add Agent NavMeshAgent walkableMask=1", "add T Test navMeshs=Agent", "send T DestoryObj", "send T DestoryObj");
+		Assert.Equal(1 | 2, Find<NavMeshAgent>("Agent").walkableMask);
 	}
 }

@@ -158,8 +158,12 @@ public class PlayTests : Start
 		born.Navs[18].transform.position = p.transform.position;
 		Type("frames 1");
 		Assert.Equal(p.HPupbound - blow, p.myc.HP);
-		Type("frames 300");
+		for (int i = 0; i < 300 && p.myc.HP >= p.HPupbound - blow; i++) Type("frames 1");
 		Assert.True(p.myc.HP < p.HPupbound - blow);
+		// A tank down to 1 HP is still hurt, and destroyed.
+		p.myc.HP = 1;
+		Type("frames 150");
+		Assert.True(p.myc.HP == 0 && p.LosePanel.IsShown);
 		NoFault();
 	}
 
@@ -173,8 +177,8 @@ public class PlayTests : Start
 		Vector3 at = first.transform.position = new Vector3(-3, 0, -5);
 		Type("tap Tank kongxi", "frames 1");
 		Assert.Equal(6, p.KillEnemy);
-		// 20 for the first kill (the start's score is dropped), 30 for each next; 1 a crystal picked up.
-		Assert.InRange(p.Score, 20 + 5 * 30, 20 + 5 * 30 + 5);
+		// 30 for each kill, the first too (the start's score is dropped); 1 a crystal picked up.
+		Assert.InRange(p.Score, 6 * 30, 6 * 30 + 5);
 		Transform crystal = first.CrystalPos[0];
 		Assert.True(at == crystal.position);
 		Assert.True(crystal.GetComponent<UIPanel>().IsShown && !crystal.GetComponent<PackedSprite>().IsHidden());
@@ -253,6 +257,17 @@ public class PlayTests : Start
 		Assert.All(Enemies().Zip(at, (n, a) => n.Dis < Vector3.Distance(a, p.transform.position)), Assert.True);
 		Assert.False(Find<PackedSprite>("HMiao").IsPaused());
 		Assert.True(p.isHudun);
+		// A pause during an enemy's burst of three ends it; after the pause the enemy aims and fires again.
+		Enemy_Putong gun = null;
+		for (int i = 0; i < 300 && gun == null; i++)
+		{
+			Type("frames 1");
+			gun = Enemies().Select(n => n.GetComponent<Enemy_Putong>()).FirstOrDefault(g => g.isReload);
+		}
+		Type("tap Tank zanting", "tap Tank zanting");
+		Assert.False(gun.isReload);
+		Type("frames 80");
+		Assert.True(gun.isReload);
 	}
 
 	[Fact]
