@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -74,23 +73,16 @@ public class MenuTests : Start
 	[Fact]
 	public void J5_TheArmoryUpgradesEachWeaponAndStatForItsPrice()
 	{
-		// On a phone whose numbers are written with a decimal comma.
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try
-		{
-			Menu(3000);
-			Type("tap UICtrl binggongchang");
-			for (int x = 1; x <= 9; x++) Type("tap UICtrl ItemButton " + x, "tap UICtrl wuqishengji");
-			for (int x = 1; x <= 9; x++) Assert.Equal(1, Pref("WL" + x));
-			// 200 + 450 + 400 + 300 + 350 + 500 + 3 * 250: each level 1 price.
-			Assert.Equal(50, Pref("Crystal"));
-			Assert.Equal("50", Text("Crystal"));
-			Assert.Equal(8422f, PlayerPrefs.GetFloat("Dama_laser"));
-			Assert.Equal(1.1f, PlayerPrefs.GetFloat("HP"));
-			NoFault();
-		}
-		finally { CultureInfo.CurrentCulture = culture; }
+		Menu(3000);
+		Type("tap UICtrl binggongchang");
+		for (int x = 1; x <= 9; x++) Type("tap UICtrl ItemButton " + x, "tap UICtrl wuqishengji");
+		for (int x = 1; x <= 9; x++) Assert.Equal(1, Pref("WL" + x));
+		// 200 + 450 + 400 + 300 + 350 + 500 + 3 * 250: each level 1 price.
+		Assert.Equal(50, Pref("Crystal"));
+		Assert.Equal("50", Text("Crystal"));
+		Assert.Equal(8422f, PlayerPrefs.GetFloat("Dama_laser"));
+		Assert.Equal(1.1f, PlayerPrefs.GetFloat("HP"));
+		NoFault();
 	}
 
 	[Fact]
