@@ -121,7 +121,7 @@ public class Boss1Controller : MonoBehaviour
 		FireTimer = 0f;
 		MoveTimer = 0f;
 		
-		Feiji1Nav = this.gameObject.GetComponent<NavMeshAgent>() as NavMeshAgent;
+		Feiji1Nav = this.gameObject.GetComponent<NavMeshAgent>();
 
 	}
 	

@@ -14,10 +14,10 @@ public class CrystalController : MonoBehaviour {
 	private int[] pos=new int[6];//,标志数组
 	private int cur;
 	private Transform CrystalPosFather;
-	private int[] tmp1=new int[11];
+	private int[] timer1Shown=new int[11];
 	private float timer1;//秒计
 	private bool timer1Start;
-	private int[] tmp2=new int[11];
+	private int[] timer2Shown=new int[11];
 	private float timer2;//秒计
 	private bool timer2Start;
 	public bool crsControlStart;
@@ -57,7 +57,7 @@ public class CrystalController : MonoBehaviour {
 					CrystalPic[i].Hide(false);
 					CrystalPic[i].collider.enabled=true;
 					CrystalPl[i].BringIn();
-					tmp1[i]=1;//数组表标志：水晶应该放进tmp1数组
+					timer1Shown[i]=1;//数组表标志：水晶应该放进timer1Shown数组
 					for(int j=0;j<pos.Length;j++){
 						if(pos[j]==1){
 							CrystalPic[i].transform.position=new Vector3(CrystalPos[j].transform.position.x,0.2f,CrystalPos[j].transform.position.z);
@@ -70,7 +70,7 @@ public class CrystalController : MonoBehaviour {
 					CrystalPic[i+num].Hide(false);
 					CrystalPic[i+num].collider.enabled=true;
 					CrystalPl[i+num].BringIn();
-					tmp2[i+num]=1;//数组表标志：水晶应该放进tmp2数组
+					timer2Shown[i+num]=1;//数组表标志：水晶应该放进timer2Shown数组
 					for(int j=0;j<pos.Length;j++){
 						if(pos[j]==1){
 							CrystalPic[i+num].transform.position=new Vector3(CrystalPos[j].transform.position.x,0.2f,CrystalPos[j].transform.position.z);
@@ -88,11 +88,11 @@ public class CrystalController : MonoBehaviour {
 				if(timer1>100){
 					timer1=0;
 					for(int j=1;j<=2*num;j++){
-						if(tmp1[j]==1){//从数组tmp1中将水晶推进地底
+						if(timer1Shown[j]==1){//从数组timer1Shown中将水晶推进地底
 							CrystalPic[j].Hide(true);
 							CrystalPic[j].collider.enabled=false;
 							CrystalPic[j].transform.position=new Vector3(CrystalPos[j].transform.position.x,0.2f,1000);
-							tmp1[j]=0;//数组清零
+							timer1Shown[j]=0;//数组清零
 						}
 					}
 					timer1Start=false;
@@ -103,11 +103,11 @@ public class CrystalController : MonoBehaviour {
 				if(timer2>100){
 					timer2=0;
 					for(int j=1;j<=2*num;j++){
-						if(tmp2[j]==1){//从数组tmp2中将水晶推进地底
+						if(timer2Shown[j]==1){//从数组timer2Shown中将水晶推进地底
 							CrystalPic[j].Hide(true);
 							CrystalPic[j].collider.enabled=false;
 							CrystalPic[j].transform.parent.position=new Vector3(CrystalPos[j].transform.position.x,0.2f,1000);
-							tmp2[j]=0;//数组清零
+							timer2Shown[j]=0;//数组清零
 						}
 					}
 					timer2Start=false;
@@ -149,25 +149,25 @@ public class CrystalController : MonoBehaviour {
 	/// none.
 	/// </summary>
 	int EnmKind(string name){
-		int num1=0;
+		int crystalCount=0;
 		if(name.Contains("putong")||name.Contains("dazui")){
 			if(Random.Range(0,10)<1)//生成概率为10%
-			{num1=1;}
+			{crystalCount=1;}
 			else
-			{num1=0;}
+			{crystalCount=0;}
 		}
 		if(name.Contains("huojiandan")){
 			if(Random.Range(0,10)<1)
-			{num1=1;}
+			{crystalCount=1;}
 			else
-			{num1=0;}
+			{crystalCount=0;}
 		}
 		if(name.Contains("zhadan")){
 			if(Random.Range(0,10)<1)
-			{num1=1;}
+			{crystalCount=1;}
 			else
-			{num1=0;}
+			{crystalCount=0;}
 		}
-		return num1;
+		return crystalCount;
 	}
 }

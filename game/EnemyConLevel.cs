@@ -211,12 +211,12 @@ public class EnemyConLevel : MonoBehaviour {
 	{
 		huoEnm = 0;
 		yield return new WaitForSeconds(0.3f);
-		foreach (NavMesh num in EnmBornCode.Navs) {
+		foreach (NavMesh enemy in EnmBornCode.Navs) {
 			
-			if (num == null) 
+			if (enemy == null) 
 				continue;	
 			
-			if (!num.isDead) {
+			if (!enemy.isDead) {
 				huoEnm = huoEnm + 1;
 				if(huoEnm>=0)if(LevelIndex != 4 && LevelIndex != 12 && LevelIndex!= 13 && LevelIndex!=9 && LevelIndex!=7 && LevelIndex!=16  
 				               && LevelIndex!=18 && LevelIndex!=11&&LevelIndex!=24&&LevelIndex!=23&&LevelIndex!=21)ShengyuText.Text = " "+huoEnm.ToString();
@@ -233,12 +233,12 @@ public class EnemyConLevel : MonoBehaviour {
 	{
 		huoEnm = 0;
 		yield return new WaitForSeconds(timer);
-		foreach(NavMesh num in EnmBornCode.Navs)
+		foreach(NavMesh enemy in EnmBornCode.Navs)
 		{
 			
-			if (num == null)
+			if (enemy == null)
 				continue;	
-			if (!num.isDead) {
+			if (!enemy.isDead) {
 				huoEnm = huoEnm + 1;
 				}
 		}
@@ -275,8 +275,7 @@ public class EnemyConLevel : MonoBehaviour {
 				EnmID [i] = int.Parse (ReadTxtFile.GetValue (levelIndex.ToString () + "L" + i));
 			else
 			{
-				string str =  levelIndex.ToString () + "LF"  + i.ToString ();
-				EnmID [i] = int.Parse (ReadTxtFile.GetValue (str));
+				EnmID [i] = int.Parse (ReadTxtFile.GetValue (levelIndex.ToString () + "LF"  + i.ToString ()));
 			}
 			
 		} 
@@ -354,12 +353,12 @@ public class EnemyConLevel : MonoBehaviour {
 		yield return new WaitForSeconds(timer);
 		int x = Random.Range (0, EnmLow);
 		for (; x < EnmBound; x++) {
-			NavMesh num = EnmBornCode.Navs [x];
-			if (num == null) {
+			NavMesh enemy = EnmBornCode.Navs [x];
+			if (enemy == null) {
 				continue;
 			}
-			if (num.isDead && newEnemys[count] == null) { 
-				newEnemys[count] = num; 
+			if (enemy.isDead && newEnemys[count] == null) { 
+				newEnemys[count] = enemy; 
 				count = count + 1;
 			}	
 
@@ -403,13 +402,13 @@ public class EnemyConLevel : MonoBehaviour {
 	}
 	public void FangEnmBorn(int[] temp, Transform[]sonPos)
 	{
-		int AntenmID1 = 0;
+		int slotIndex = 0;
 		for(int i =0; i<temp.Length; i++){
 			// Zero IDs are skipped, so sub-positions stay packed with no gaps.
 			if(temp[i]!=0){
-				EnmBornCode.RebornEnm (temp [i], AntenmID1, sonPos);
+				EnmBornCode.RebornEnm (temp [i], slotIndex, sonPos);
 
-				AntenmID1++;
+				slotIndex++;
 			} 
 				
 		}

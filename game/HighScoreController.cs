@@ -39,9 +39,7 @@ public class HighScoreController : MonoBehaviour {
 	
     public void CreateRankWithLocalDb() {
 		if ( File.Exists(path) && errorPull == 0 ) {
-			string se;
-			se = File.ReadAllText(path);
-			Players = JsonReader.Deserialize<Player[]>(se);
+			Players = JsonReader.Deserialize<Player[]>(File.ReadAllText(path));
 			
 			SpriteText[] rankRowTexts = new SpriteText[3];
 			PackedSprite[] alphas = new PackedSprite[0];

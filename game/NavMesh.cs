@@ -54,7 +54,7 @@ public class NavMesh: MonoBehaviour {
 	public TankCollider TC;
 	public GameObject soundExp;
 	
-	private int __currentLevel;
+	private int currentLevel;
 	public PackedSprite MoveSprite;
 	public Transform Move;
 	public Transform Paota;
@@ -73,12 +73,12 @@ public class NavMesh: MonoBehaviour {
 		HuojianKill=0;
 		if(PauseGameController.GetInstance().GetCurrentLevel()==9||PauseGameController.GetInstance().GetCurrentLevel()==16||PauseGameController.GetInstance().GetCurrentLevel()==21)
 		{
-			((PackedSprite)PaotaSprite).gameObject.SetActive(false);
-			((PackedSprite)DapaoSprite).gameObject.SetActive(false);
-			((PackedSprite)XiandanSprite).gameObject.SetActive(false);
-			((PackedSprite)HuoyanSprite).gameObject.SetActive(false);
-			((PackedSprite)LaserSprite).gameObject.SetActive(false);
-			((PackedSprite)BounceSprite).gameObject.SetActive(false);
+			PaotaSprite.gameObject.SetActive(false);
+			DapaoSprite.gameObject.SetActive(false);
+			XiandanSprite.gameObject.SetActive(false);
+			HuoyanSprite.gameObject.SetActive(false);
+			LaserSprite.gameObject.SetActive(false);
+			BounceSprite.gameObject.SetActive(false);
 		}
 
 		
@@ -117,7 +117,7 @@ public class NavMesh: MonoBehaviour {
 
 		OP=OPS[0];
 		StartCoroutine(HPStart());
-		((PackedSprite)BurnSprite).Hide(true);
+		BurnSprite.Hide(true);
 		isAttacked=false;
 		isBurn=false;
 		// An enemy tagged "zhadan" uses a stand-off distance of 0.1, so in practice it always
@@ -178,7 +178,7 @@ public class NavMesh: MonoBehaviour {
 
 
 		
-		__currentLevel = PauseGameController.GetInstance().GetCurrentLevel();
+		currentLevel = PauseGameController.GetInstance().GetCurrentLevel();
 		// While paused, ResetPath and Stop freeze the agent, and setting the destination to its
 		// own position means it does not drift when unpaused. Returning here skips burn visuals,
 		// facing and chasing for the frame.
@@ -192,17 +192,17 @@ public class NavMesh: MonoBehaviour {
 
 		if(isBurn==true)
 		{
-			((PackedSprite)BurnSprite).Hide(false);
+			BurnSprite.Hide(false);
 			zhaohuo.position=new Vector3(T.position.x,4f,T.position.z);
-			((PackedSprite)BurnSprite).DoAnim(0);
+			BurnSprite.DoAnim(0);
 		}
 		if(isBurn==false)
 		{
-			((PackedSprite)BurnSprite).Hide(true);
+			BurnSprite.Hide(true);
 		}
 		
 		Move.position=new Vector3(Player.position.x,Player.position.y,Player.position.z);
-		if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+		if(currentLevel==9||currentLevel==16||currentLevel==21)
 		{
 		Paota.position=new Vector3(Player.position.x,Player.position.y,Player.position.z);
 		Zuobiao.position=new Vector3(Player.position.x,Zuobiao.position.y,Player.position.z);
@@ -227,19 +227,19 @@ public class NavMesh: MonoBehaviour {
 			if(Player.eulerAngles.y<=180)
 			{
 				Move.rotation = new Quaternion (0, 0, 0, 0);
-				if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+				if(currentLevel==9||currentLevel==16||currentLevel==21)
 				{
 				Paota.rotation = new Quaternion (0, 0, 0, 0);
-				((PackedSprite)PaotaSprite).transform.localPosition=new Vector3(((PackedSprite)PaotaSprite).transform.localPosition.x,0.5f,((PackedSprite)PaotaSprite).transform.localPosition.z);
+				PaotaSprite.transform.localPosition=new Vector3(PaotaSprite.transform.localPosition.x,0.5f,PaotaSprite.transform.localPosition.z);
 				}
 			}
 			if(Player.eulerAngles.y>=180)
 			{
 				Move.rotation = new Quaternion (0, 0, 180, 0);
-				if(__currentLevel==9||__currentLevel==16||__currentLevel==21)
+				if(currentLevel==9||currentLevel==16||currentLevel==21)
 				{
 					Paota.rotation = new Quaternion (0, 0, 180, 0);
-					((PackedSprite)PaotaSprite).transform.localPosition=new Vector3(((PackedSprite)PaotaSprite).transform.localPosition.x,-0.1616383f,((PackedSprite)PaotaSprite).transform.localPosition.z);
+					PaotaSprite.transform.localPosition=new Vector3(PaotaSprite.transform.localPosition.x,-0.1616383f,PaotaSprite.transform.localPosition.z);
 				}
 			}
 			
@@ -252,13 +252,13 @@ public class NavMesh: MonoBehaviour {
 			// which falls in the 0.634–0.773 band.
 			if(Player.rotation.y>0.995)
 			{
-				if(__currentLevel==9&&G.tag=="1")
-				{((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)PaotaSprite).DoAnim(0);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[0];}
-				else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)DapaoSprite).DoAnim(0);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[0];}
-				else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)XiandanSprite).DoAnim(0);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[0];}
-				else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(0);((PackedSprite)HuoyanSprite).DoAnim(0);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-				else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)BounceSprite).DoAnim(0);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[0];}
-				else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(0);	((PackedSprite)LaserSprite).DoAnim(0);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[0];}else{((PackedSprite)MoveSprite).DoAnim(0);}
+				if(currentLevel==9&&G.tag=="1")
+				{MoveSprite.DoAnim(0);	PaotaSprite.DoAnim(0);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[0];}
+				else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(0);	DapaoSprite.DoAnim(0);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[0];}
+				else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(0);	XiandanSprite.DoAnim(0);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[0];}
+				else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(0);HuoyanSprite.DoAnim(0);	HuoyanSprite.gameObject.SetActive(true);}
+				else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(0);	BounceSprite.DoAnim(0);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[0];}
+				else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(0);	LaserSprite.DoAnim(0);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[0];}else{MoveSprite.DoAnim(0);}
 			}
 			
 			
@@ -272,12 +272,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.995)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)PaotaSprite).DoAnim(1);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[1];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)DapaoSprite).DoAnim(1);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[1];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)XiandanSprite).DoAnim(1);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[1];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)HuoyanSprite).DoAnim(1);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)BounceSprite).DoAnim(1);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[1];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(2);((PackedSprite)LaserSprite).DoAnim(1);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[1];}else{((PackedSprite)MoveSprite).DoAnim(1);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(2);PaotaSprite.DoAnim(1);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[1];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(2);DapaoSprite.DoAnim(1);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[1];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(2);XiandanSprite.DoAnim(1);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[1];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(2);HuoyanSprite.DoAnim(1);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(2);BounceSprite.DoAnim(1);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[1];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(2);LaserSprite.DoAnim(1);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[1];}else{MoveSprite.DoAnim(1);}
 				}
 			}
 		
@@ -285,12 +285,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.957)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)PaotaSprite).DoAnim(2);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[2];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)DapaoSprite).DoAnim(2);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[2];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)XiandanSprite).DoAnim(2);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[2];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)HuoyanSprite).DoAnim(2);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)BounceSprite).DoAnim(2);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[2];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(4);((PackedSprite)LaserSprite).DoAnim(2);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[2];}else{((PackedSprite)MoveSprite).DoAnim(2);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(4);PaotaSprite.DoAnim(2);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[2];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(4);DapaoSprite.DoAnim(2);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[2];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(4);XiandanSprite.DoAnim(2);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[2];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(4);HuoyanSprite.DoAnim(2);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(4);BounceSprite.DoAnim(2);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[2];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(4);LaserSprite.DoAnim(2);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[2];}else{MoveSprite.DoAnim(2);}
 				}
 			}
 		
@@ -298,12 +298,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.882)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)PaotaSprite).DoAnim(3);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[3];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)DapaoSprite).DoAnim(3);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[3];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)XiandanSprite).DoAnim(3);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[3];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)HuoyanSprite).DoAnim(3);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)BounceSprite).DoAnim(3);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[3];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(6);((PackedSprite)LaserSprite).DoAnim(3);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[3];}else{((PackedSprite)MoveSprite).DoAnim(3);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(6);PaotaSprite.DoAnim(3);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[3];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(6);DapaoSprite.DoAnim(3);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[3];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(6);XiandanSprite.DoAnim(3);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[3];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(6);HuoyanSprite.DoAnim(3);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(6);BounceSprite.DoAnim(3);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[3];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(6);LaserSprite.DoAnim(3);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[3];}else{MoveSprite.DoAnim(3);}
 				}
 			}
 		
@@ -311,12 +311,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.773)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)PaotaSprite).DoAnim(4);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[4];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)DapaoSprite).DoAnim(4);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[4];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)XiandanSprite).DoAnim(4);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[4];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)HuoyanSprite).DoAnim(4);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)BounceSprite).DoAnim(4);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[4];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(8);((PackedSprite)LaserSprite).DoAnim(4);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[4];}else{((PackedSprite)MoveSprite).DoAnim(4);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(8);PaotaSprite.DoAnim(4);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[4];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(8);DapaoSprite.DoAnim(4);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[4];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(8);XiandanSprite.DoAnim(4);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[4];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(8);HuoyanSprite.DoAnim(4);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(8);BounceSprite.DoAnim(4);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[4];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(8);LaserSprite.DoAnim(4);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[4];}else{MoveSprite.DoAnim(4);}
 				}
 			}
 		
@@ -324,12 +324,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.634)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)PaotaSprite).DoAnim(5);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[5];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)DapaoSprite).DoAnim(5);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[5];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)XiandanSprite).DoAnim(5);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[5];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)HuoyanSprite).DoAnim(5);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)BounceSprite).DoAnim(5);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[5];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(10);((PackedSprite)LaserSprite).DoAnim(5);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[5];}else{((PackedSprite)MoveSprite).DoAnim(5);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(10);PaotaSprite.DoAnim(5);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[5];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(10);DapaoSprite.DoAnim(5);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[5];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(10);XiandanSprite.DoAnim(5);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[5];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(10);HuoyanSprite.DoAnim(5);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(10);BounceSprite.DoAnim(5);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[5];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(10);LaserSprite.DoAnim(5);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[5];}else{MoveSprite.DoAnim(5);}
 				}
 			}
 		
@@ -337,12 +337,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.471)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)PaotaSprite).DoAnim(6);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[6];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)DapaoSprite).DoAnim(6);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[6];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)XiandanSprite).DoAnim(6);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[6];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)HuoyanSprite).DoAnim(6);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)BounceSprite).DoAnim(6);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[6];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(12);((PackedSprite)LaserSprite).DoAnim(6);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[6];}else{((PackedSprite)MoveSprite).DoAnim(6);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(12);PaotaSprite.DoAnim(6);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[6];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(12);DapaoSprite.DoAnim(6);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[6];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(12);XiandanSprite.DoAnim(6);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[6];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(12);HuoyanSprite.DoAnim(6);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(12);BounceSprite.DoAnim(6);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[6];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(12);LaserSprite.DoAnim(6);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[6];}else{MoveSprite.DoAnim(6);}
 				}
 			}
 		
@@ -350,23 +350,23 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.29)
 				{
-					if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)PaotaSprite).DoAnim(7);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[7];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)DapaoSprite).DoAnim(7);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[7];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)XiandanSprite).DoAnim(7);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[7];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)HuoyanSprite).DoAnim(7);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)BounceSprite).DoAnim(7);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[7];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(14);((PackedSprite)LaserSprite).DoAnim(7);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[7];}else{((PackedSprite)MoveSprite).DoAnim(7);}
+					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(14);PaotaSprite.DoAnim(7);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[7];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(14);DapaoSprite.DoAnim(7);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[7];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(14);XiandanSprite.DoAnim(7);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[7];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(14);HuoyanSprite.DoAnim(7);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(14);BounceSprite.DoAnim(7);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[7];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(14);LaserSprite.DoAnim(7);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[7];}else{MoveSprite.DoAnim(7);}
 				}
 			}
 		
 			if(Player.rotation.y<=0.098)
 			{				
-				if(__currentLevel==9&&G.tag=="1"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)PaotaSprite).DoAnim(8);	((PackedSprite)PaotaSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[8];}
-					else if((__currentLevel==9&&G.tag=="2")||(__currentLevel==16&&G.tag=="2")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)DapaoSprite).DoAnim(8);	((PackedSprite)DapaoSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[8];}
-					else if((__currentLevel==9&&G.tag=="3")||(__currentLevel==16&&G.tag=="3")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)XiandanSprite).DoAnim(8);	((PackedSprite)XiandanSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[8];}
-					else if((__currentLevel==16&&G.tag=="1")||(__currentLevel==21&&G.tag=="1")){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)HuoyanSprite).DoAnim(8);	((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
-					else if(__currentLevel==21&&G.tag=="2"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)BounceSprite).DoAnim(8);	((PackedSprite)BounceSprite).gameObject.SetActive(true);((PackedSprite)BounceSprite).gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[8];}
-					else if(__currentLevel==21&&G.tag=="3"){((PackedSprite)MoveSprite).DoAnim(18);((PackedSprite)LaserSprite).DoAnim(8);	((PackedSprite)LaserSprite).gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[8];}else{((PackedSprite)MoveSprite).DoAnim(8);}
+				if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(18);PaotaSprite.DoAnim(8);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[8];}
+					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(18);DapaoSprite.DoAnim(8);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[8];}
+					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(18);XiandanSprite.DoAnim(8);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[8];}
+					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(18);HuoyanSprite.DoAnim(8);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(18);BounceSprite.DoAnim(8);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[8];}
+					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(18);LaserSprite.DoAnim(8);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[8];}else{MoveSprite.DoAnim(8);}
 			}
 		
 		
@@ -441,28 +441,28 @@ public class NavMesh: MonoBehaviour {
 		// that matches the tag is shown again below.
 		if (level==16||level==21) 
 		{		
-			((PackedSprite)DapaoSprite).Hide(true);
-			((PackedSprite)LaserSprite).Hide(true);
-			((PackedSprite)XiandanSprite).Hide(true);
-			((PackedSprite)BounceSprite).Hide(true);
+			DapaoSprite.Hide(true);
+			LaserSprite.Hide(true);
+			XiandanSprite.Hide(true);
+			BounceSprite.Hide(true);
 
 		}
 		if (G.tag == "1") {
 			HP = EnemyCtrl.Emy1.HP;	
 			Dama=EnemyCtrl.Emy1.Dama;
 			if(level==9)
-			{((PackedSprite)PaotaSprite).Hide(false);
+			{PaotaSprite.Hide(false);
 
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);
 
 			}
 			if(level==16||level==21)
 			{
-				((PackedSprite)HuoyanSprite).Hide(false);
+				HuoyanSprite.Hide(false);
 
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);	
 						HuoyanBullet.SetActive(true);
 			}
 			
@@ -472,16 +472,16 @@ public class NavMesh: MonoBehaviour {
 			HP = EnemyCtrl.Emy2.HP;	
 			Dama=EnemyCtrl.Emy2.Dama;
 			if(level==9||level==16)
-			{((PackedSprite)DapaoSprite).Hide(false);
+			{DapaoSprite.Hide(false);
 
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);	
 			}
 			if(level==21)
-			{((PackedSprite)BounceSprite).Hide(false);
+			{BounceSprite.Hide(false);
 				
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);	
 			}
 			
 		}
@@ -490,16 +490,16 @@ public class NavMesh: MonoBehaviour {
 			HP = EnemyCtrl.Emy3.HP;	
 			Dama=EnemyCtrl.Emy3.Dama;
 			if(level==9||level==16)
-			{((PackedSprite)XiandanSprite).Hide(false);
+			{XiandanSprite.Hide(false);
 
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);		
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);		
 			}
 			if(level==21)
-			{((PackedSprite)LaserSprite).Hide(false);
+			{LaserSprite.Hide(false);
 
 					Zuobiao.gameObject.SetActive(true);
-					((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).DoAnim(0);	
+					Zuobiao.GetComponent<PackedSprite>().DoAnim(0);	
 			}
 			
 		}
@@ -510,7 +510,7 @@ public class NavMesh: MonoBehaviour {
 			
 		}
 		isDead = false;
-		((PackedSprite)MoveSprite).Hide(false);
+		MoveSprite.Hide(false);
 
 	}
 
@@ -532,16 +532,16 @@ public class NavMesh: MonoBehaviour {
 
 		if (level == 9||level==16||level==21) {
 
-			((PackedSprite)HuoyanSprite).Hide(true);
-			((PackedSprite)DapaoSprite).Hide(true);
-			((PackedSprite)LaserSprite).Hide(true);
-			((PackedSprite)BounceSprite).Hide(true);
-			((PackedSprite)XiandanSprite).Hide(true);
-			((PackedSprite)HuoyanSprite).Hide(true);
+			HuoyanSprite.Hide(true);
+			DapaoSprite.Hide(true);
+			LaserSprite.Hide(true);
+			BounceSprite.Hide(true);
+			XiandanSprite.Hide(true);
+			HuoyanSprite.Hide(true);
 			
 
 
-			((PackedSprite)Zuobiao.GetComponent<PackedSprite>()).gameObject.SetActive(false);
+			Zuobiao.GetComponent<PackedSprite>().gameObject.SetActive(false);
 		}
 
 
@@ -556,7 +556,7 @@ public class NavMesh: MonoBehaviour {
 		x.PauseBtn.collider.enabled=false;
 		isAttacked=false;
 		isBurn=false;
-		((PackedSprite)BurnSprite).Hide(true);
+		BurnSprite.Hide(true);
 		// Before the first kill counts, what was scored earlier is wiped; this kill's own score
 		// is added below.
 		if(x.KillEnemy==0){x.Score=0;}
@@ -593,7 +593,7 @@ public class NavMesh: MonoBehaviour {
 		}
 			if(level==9||level==16)
 			{
-				((PackedSprite)DapaoSprite).Hide(true);
+				DapaoSprite.Hide(true);
 				G.GetComponent<EnemyBulletClone2>().Timer=0;
 				G.GetComponent<EnemyBulletClone2>().zuobiao.gameObject.SetActive(false);
 			}	
@@ -657,22 +657,22 @@ public class NavMesh: MonoBehaviour {
 		{Exp.gameObject.transform.position=new Vector3(T.position.x,4f,T.position.z);}
 		else
 		{Exp.gameObject.transform.position=new Vector3(T.position.x,0f,T.position.z);}
-		(( PackedSprite)Exp).DoAnim(0);
+		Exp.DoAnim(0);
 		// isDead guards against double scoring, since burn ticks and a direct hit can each call
 		// Dead before Reborn.
 		if(!isDead)
 		{x.KillEnemy++;
 		x.Score+=20;
 		isDead = true;}
-						((PackedSprite)MoveSprite).Hide(true);
+						MoveSprite.Hide(true);
 		if (level == 9||level==16||level==21) {
 			
-			((PackedSprite)PaotaSprite).Hide(true);
-			((PackedSprite)DapaoSprite).Hide(true);
-			((PackedSprite)XiandanSprite).Hide(true);
-			((PackedSprite)LaserSprite).Hide(true);
-			((PackedSprite)HuoyanSprite).Hide(true);
-			((PackedSprite)BounceSprite).Hide(true);
+			PaotaSprite.Hide(true);
+			DapaoSprite.Hide(true);
+			XiandanSprite.Hide(true);
+			LaserSprite.Hide(true);
+			HuoyanSprite.Hide(true);
+			BounceSprite.Hide(true);
 						
 
 
@@ -693,33 +693,33 @@ public class NavMesh: MonoBehaviour {
 						if(level!=4)
 						{			if (kaiguan>20&&kaiguan<50||kaiguan>=75&&kaiguan<=105||kaiguan>=200&&kaiguan<300||kaiguan>=120&&kaiguan<150||kaiguan>=400&&kaiguan<=500) {
 				
-								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);
+								CrystalPos[0].GetComponent<PackedSprite>().DoAnim(0);
 					}
 							else if (kaiguan==50||kaiguan==3) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(1);}
 							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(2);}
 							else if (kaiguan==100||kaiguan==40) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(3);}
 							else if (kaiguan==10||kaiguan==30) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(4);}}
 						if(level==4) 
 						{
 							if(kaiguan>20&&kaiguan<40||kaiguan>=75&&kaiguan<=95||kaiguan>=80&&kaiguan<100)
 							{
-								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);
+								CrystalPos[0].GetComponent<PackedSprite>().DoAnim(2);
 							}
 							else if (kaiguan==50||kaiguan==3) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(1);}
 							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(0);}
 							else if (kaiguan==100||kaiguan==40) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(3);}
 							else if (kaiguan==10||kaiguan==30) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(4);}
 						}
-							((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).Hide(false);
-							((UIPanel)CrystalPos[0].GetComponent<UIPanel>()).BringIn();
+							CrystalPos[0].GetComponent<PackedSprite>().Hide(false);
+							CrystalPos[0].GetComponent<UIPanel>().BringIn();
 						CrystalPos[0].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
 						CrystalPos[0].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
 					}
@@ -729,33 +729,33 @@ public class NavMesh: MonoBehaviour {
 						if(level!=4)
 						{			if (kaiguan>20&&kaiguan<40||kaiguan>=75&&kaiguan<=95||kaiguan>=80&&kaiguan<100||kaiguan>=120&&kaiguan<150||kaiguan>=180&&kaiguan<=200) {
 				
-								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);
+								CrystalPos[0].GetComponent<PackedSprite>().DoAnim(0);
 					}
 							else if (kaiguan>=50&&kaiguan<52) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(1);}
 							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(2);}
 							else if (kaiguan==100||kaiguan==40) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(3);}
 							else if (kaiguan==10||kaiguan==30) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(4);}}
 						if(level==4) 
 						{
 							if(kaiguan>20&&kaiguan<40)
 							{
-								((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(2);
+								CrystalPos[0].GetComponent<PackedSprite>().DoAnim(2);
 							}
 							else if (kaiguan==50||kaiguan==3) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(1);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(1);}
 							else if (kaiguan==20||kaiguan==70||kaiguan==110) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(0);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(0);}
 							else if (kaiguan==100||kaiguan==40) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(3);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(3);}
 							else if (kaiguan==10||kaiguan==30) 
-							{((PackedSprite)CrystalPos[0].GetComponent<PackedSprite>()).DoAnim(4);}
+							{CrystalPos[0].GetComponent<PackedSprite>().DoAnim(4);}
 						}
-							((PackedSprite)CrystalPos[1].GetComponent<PackedSprite>()).Hide(false);
-							((UIPanel)CrystalPos[1].GetComponent<UIPanel>()).BringIn();
+							CrystalPos[1].GetComponent<PackedSprite>().Hide(false);
+							CrystalPos[1].GetComponent<UIPanel>().BringIn();
 						CrystalPos[1].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
 						CrystalPos[1].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
 					}
@@ -765,7 +765,7 @@ public class NavMesh: MonoBehaviour {
 						if(CrystalPos[0].GetComponent<CrystalControllerNew>().isUsed&&(CrystalPos[1].GetComponent<CrystalControllerNew>().isUsed==false)&&kaiguan<1)
 						{
 							CrystalPos[0].GetComponent<CrystalControllerNew>().timer=0;CrystalPos[0].transform.parent.position=CrsBornPos;
-							((UIPanel)CrystalPos[0].GetComponent<UIPanel>()).BringIn();
+							CrystalPos[0].GetComponent<UIPanel>().BringIn();
 							CrystalPos[0].transform.GetChild(0).GetComponent<CrystalShine>().isShine=true;
 							CrystalPos[0].transform.GetChild(1).GetComponent<CrystalShine>().isShine=true;
 					}
@@ -865,7 +865,7 @@ public class NavMesh: MonoBehaviour {
 	public void jiguang()
 	{
 		jiguangdanzhuo.position=new Vector3(T.position.x,5f,T.position.z);
-			((PackedSprite)jiguangsprite).DoAnim(0);
+			jiguangsprite.DoAnim(0);
 	}
 	/// <summary>
 	/// Every weapon sprite is deactivated before turretActive is read, so turretActive is always
@@ -873,27 +873,27 @@ public class NavMesh: MonoBehaviour {
 	/// </summary>
 	private void ChangeWeapon()
 	{
-		((PackedSprite)PaotaSprite).gameObject.SetActive(false);
-		((PackedSprite)DapaoSprite).gameObject.SetActive(false);
-		((PackedSprite)XiandanSprite).gameObject.SetActive(false);
-		((PackedSprite)HuoyanSprite).gameObject.SetActive(false);
-		((PackedSprite)LaserSprite).gameObject.SetActive(false);
-		((PackedSprite)BounceSprite).gameObject.SetActive(false);
+		PaotaSprite.gameObject.SetActive(false);
+		DapaoSprite.gameObject.SetActive(false);
+		XiandanSprite.gameObject.SetActive(false);
+		HuoyanSprite.gameObject.SetActive(false);
+		LaserSprite.gameObject.SetActive(false);
+		BounceSprite.gameObject.SetActive(false);
 		
 		int weaponIndex=x.myc.WeaponIndex;
-		bool turretActive=((PackedSprite)PaotaSprite).gameObject.activeSelf;
+		bool turretActive=PaotaSprite.gameObject.activeSelf;
 		if (weaponIndex==1&&turretActive)
-		{((PackedSprite)PaotaSprite).gameObject.SetActive(true);}
+		{PaotaSprite.gameObject.SetActive(true);}
 		if (weaponIndex==2&&turretActive)
-		{((PackedSprite)DapaoSprite).gameObject.SetActive(true);}
+		{DapaoSprite.gameObject.SetActive(true);}
 		if (weaponIndex==3&&turretActive)
-		{((PackedSprite)XiandanSprite).gameObject.SetActive(true);}
+		{XiandanSprite.gameObject.SetActive(true);}
 		if (weaponIndex==4&&turretActive)
-		{((PackedSprite)HuoyanSprite).gameObject.SetActive(true);}
+		{HuoyanSprite.gameObject.SetActive(true);}
 		if (weaponIndex==5&&turretActive)
-		{((PackedSprite)LaserSprite).gameObject.SetActive(true);}
+		{LaserSprite.gameObject.SetActive(true);}
 		if (weaponIndex==6&&turretActive)
-		{((PackedSprite)BounceSprite).gameObject.SetActive(true);}
+		{BounceSprite.gameObject.SetActive(true);}
 	}
 	/// <summary>
 	/// Shine1 and Shine2 wait 1 s and then start the shine animation on the two child sprites of

@@ -178,12 +178,12 @@ public class PlayerMove : MonoBehaviour {
 		{
 			return;
 		}
-		foreach(NavMesh num in EnemyCtrl.EnmBornCode.Navs)
+		foreach(NavMesh enemy in EnemyCtrl.EnmBornCode.Navs)
 		{
-			if(num == null || num.isDead || !num.gameObject.activeSelf)
+			if(enemy == null || enemy.isDead || !enemy.gameObject.activeSelf)
 				continue;
-			num.HP = 0;
-			num.Dead();
+			enemy.HP = 0;
+			enemy.Dead();
 		}
 	}
 

@@ -357,8 +357,7 @@ public class TankCollider : MonoBehaviour {
             // again.
             if (!X.GetComponent<PackedSprite>().IsHidden())
             {
-                int int_index = X.GetComponent<PackedSprite>().CurAnimIndex;
-                switch (int_index)
+                switch (X.GetComponent<PackedSprite>().CurAnimIndex)
                 {
                     case 0:// Crystal
                         // For example, with Beishu at 2 a crystal adds 50, and the total is saved
