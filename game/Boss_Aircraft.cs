@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Boss_Aircraft : MonoBehaviour {
     public Transform FP;
-    private Transform T;
+    private Transform myTransform;
     public PackedSprite FJSprite;
     public bool isFind;
     public double Timer;
@@ -15,7 +15,7 @@ public class Boss_Aircraft : MonoBehaviour {
 	}
 	
 	void Awake () {
-        T = gameObject.transform;
+        myTransform = gameObject.transform;
 	}
     void Update()
     {
@@ -24,7 +24,7 @@ public class Boss_Aircraft : MonoBehaviour {
             return;
         }
         // Follows FP every unpaused frame, even between frame updates.
-        T.position = new Vector3(FP.position.x,FP.position.y,FP.position.z);
+        myTransform.position = new Vector3(FP.position.x,FP.position.y,FP.position.z);
 
 
 
@@ -39,14 +39,14 @@ public class Boss_Aircraft : MonoBehaviour {
 
     if(isFind == true)
     {
-        if(T.eulerAngles.y<180)
+        if(myTransform.eulerAngles.y<180)
         {
             // Fixes the sprite's own rotation, so only the chosen frame shows the heading.
-            T.rotation= new Quaternion(0, 0, 180, 0);//turnback
+            myTransform.rotation= new Quaternion(0, 0, 180, 0);//turnback
         }
-        if (T.eulerAngles.y >= 180)
+        if (myTransform.eulerAngles.y >= 180)
         {
-            T.rotation = new Quaternion(0, 0, 0, 1);//turnback
+            myTransform.rotation = new Quaternion(0, 0, 0, 1);//turnback
         }
 
 

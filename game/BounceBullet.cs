@@ -7,8 +7,8 @@ using System.Collections;
 /// </summary>
 public class BounceBullet : MonoBehaviour {
 	bool disappearControl;
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	int reflectNum;
     Transform OP;
     Transform EP;
@@ -30,10 +30,10 @@ public class BounceBullet : MonoBehaviour {
     public PackedSprite DanzhuofeijiSprite;
 	// Use this for initialization
 	void Start () {
-        G = gameObject;
-		A = gameObject.transform;
+        myGameObject = gameObject;
+		myTransform = gameObject.transform;
         // Starts inactive. It moves only once something activates it.
-        G.SetActive(false);
+        myGameObject.SetActive(false);
         reflectNum = 0;
         tempRotation = gameObject.transform.parent;
         // Zeroes the parent's rotation so its x and z can be reused after a bounce to keep the
@@ -77,14 +77,14 @@ public class BounceBullet : MonoBehaviour {
 
         // disappearControl is cleared when the shell is hidden, so each activation starts one 100 s
         // timeout.
-        if (!disappearControl && G.activeSelf)
+        if (!disappearControl && myGameObject.activeSelf)
         {
             disappearControl = true;
             StartCoroutine(Disappear());
         }
-        A.Translate(Vector3.forward * 10 * Time.deltaTime);
+        myTransform.Translate(Vector3.forward * 10 * Time.deltaTime);
         // Keeps the shell on the y = 1 plane whatever the bounce direction.
-        A.position = new Vector3(A.position.x,1,A.position.z);
+        myTransform.position = new Vector3(myTransform.position.x,1,myTransform.position.z);
     }
     void OnCollisionEnter(Collision X)
     {
@@ -105,20 +105,20 @@ public class BounceBullet : MonoBehaviour {
    
             // Only the first contact point sets the bounce normal.
             contact = X.contacts[0];  
-			curDir = A.TransformDirection(Vector3.forward);
+			curDir = myTransform.TransformDirection(Vector3.forward);
 			newDir = Vector3.Reflect(curDir,contact.normal); 
-			A.rotation = Quaternion.FromToRotation(Vector3.forward,newDir);
+			myTransform.rotation = Quaternion.FromToRotation(Vector3.forward,newDir);
             // Keeps only the reflected yaw. The x and z come from the zeroed parent, so the shell
             // stays flat.
-            A.rotation = new Quaternion(tempRotation.rotation.x, A.rotation.y, tempRotation.rotation.z, A.rotation.w);
+            myTransform.rotation = new Quaternion(tempRotation.rotation.x, myTransform.rotation.y, tempRotation.rotation.z, myTransform.rotation.w);
             
             reflectNum++;
             // The fourth bounce returns the shell to OP and deactivates it, then the count resets
             // for reuse.
             if (reflectNum > 3)
             {
-                A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-                G.SetActive(false);
+                myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+                myGameObject.SetActive(false);
                 reflectNum = 0;
             }
             
@@ -129,12 +129,12 @@ public class BounceBullet : MonoBehaviour {
         {
             X.gameObject.collider.enabled = false;
             X.gameObject.GetComponent<OilController>().Dead();
-            Danzhuo.position=new Vector3(A.position.x,4,A.position.z);
+            Danzhuo.position=new Vector3(myTransform.position.x,4,myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
         }          
         if (X.gameObject.name == "Enemy")
         {     
-			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position = new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
             // Boss damage is Dama × DamaRate × MultiDama, e.g. 1235 × 1 × 2 = 2470. In levels 5
             // and 18, tagged bosses take no damage from this shell.
@@ -209,7 +209,7 @@ public class BounceBullet : MonoBehaviour {
                 }
             }
             // Every wall hit shows the impact effect at height 4.
-            Danzhuo.position = new Vector3(A.position.x, 4, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, 4, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
         }
         
@@ -228,8 +228,8 @@ public class BounceBullet : MonoBehaviour {
 	IEnumerator Disappear () {
 		// Lifetime cap for shells that never bounce enough to be recycled.
 		yield return new WaitForSeconds (100);
-		A.position=OP.position;
-		G.SetActive(false);
+		myTransform.position=OP.position;
+		myGameObject.SetActive(false);
 		reflectNum=0;
     }
 

@@ -11,8 +11,8 @@ public class BouneBulletNew : MonoBehaviour {
     public PackedSprite Blood;
     public GameObject soundBloodWarning;
 	bool disappearControl;
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	int reflectNum;
     public Transform OP;
     public Vector3 newDir;
@@ -46,9 +46,9 @@ public class BouneBulletNew : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-        G = gameObject;
-        A = gameObject.transform;
-        G.SetActive(false);
+        myGameObject = gameObject;
+        myTransform = gameObject.transform;
+        myGameObject.SetActive(false);
         reflectNum = 0;
         // tempRotation must be assigned in the Inspector before Awake runs.
         tempRotation.eulerAngles = new Vector3(0, 0, 0);
@@ -61,14 +61,14 @@ public class BouneBulletNew : MonoBehaviour {
         {
             return;
         }
-        if (!disappearControl && G.activeSelf)
+        if (!disappearControl && myGameObject.activeSelf)
         {
             disappearControl = true;
             StartCoroutine(Disappear());
         }
-		A.Translate(Vector3.forward * 10 * Time.deltaTime);
+		myTransform.Translate(Vector3.forward * 10 * Time.deltaTime);
         // Keeps the shell on the y = -2 plane.
-        A.position = new Vector3(A.position.x, -2, A.position.z);
+        myTransform.position = new Vector3(myTransform.position.x, -2, myTransform.position.z);
     }
 
     void OnCollisionEnter(Collision X)
@@ -78,21 +78,21 @@ public class BouneBulletNew : MonoBehaviour {
 
             // Only the first contact point sets the bounce normal.
             contact = X.contacts[0];
-            curDir = A.TransformDirection(Vector3.forward);
+            curDir = myTransform.TransformDirection(Vector3.forward);
             newDir = Vector3.Reflect(curDir, contact.normal);
-            A.rotation = Quaternion.FromToRotation(Vector3.forward, newDir);
+            myTransform.rotation = Quaternion.FromToRotation(Vector3.forward, newDir);
             // Keeps only the reflected yaw so the shell stays flat.
-            A.rotation = new Quaternion(tempRotation.rotation.x, A.rotation.y, tempRotation.rotation.z, A.rotation.w);
+            myTransform.rotation = new Quaternion(tempRotation.rotation.x, myTransform.rotation.y, tempRotation.rotation.z, myTransform.rotation.w);
             reflectNum++;
             // More than three bounces sends the shell back to OP and deactivates it.
             if (reflectNum > 3)
             {
-                A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-                G.SetActive(false);
+                myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+                myGameObject.SetActive(false);
                 reflectNum = 0;
             }
             // The impact effect is raised 9 units above the shell.
-            Danzhuo.position = new Vector3(A.position.x, A.position.y + 9, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, myTransform.position.y + 9, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
 
 
@@ -123,8 +123,8 @@ public class BouneBulletNew : MonoBehaviour {
                     }
                 }
                 // A tank hit always recycles the shell, even when no damage was applied.
-                A.position = new Vector3(OP.position.x, 4, OP.position.z);
-                G.SetActive(false);  
+                myTransform.position = new Vector3(OP.position.x, 4, OP.position.z);
+                myGameObject.SetActive(false);  
                               
             }
         }  
@@ -134,7 +134,7 @@ public class BouneBulletNew : MonoBehaviour {
         {
             X.gameObject.collider.enabled = false;
             X.gameObject.GetComponent<OilController>().Dead();
-            Danzhuo.position = new Vector3(A.position.x, A.position.y + 7, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, myTransform.position.y + 7, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
         }    
 
@@ -177,7 +177,7 @@ public class BouneBulletNew : MonoBehaviour {
                     X.gameObject.GetComponent<poorBuilding>().Dead();
                 }
             }
-            Danzhuo.position = new Vector3(A.position.x, 4, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, 4, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
         }
 
@@ -187,8 +187,8 @@ public class BouneBulletNew : MonoBehaviour {
 
 	IEnumerator Disappear () {
 		yield return new WaitForSeconds (100);
-		A.position=OP.position;
-		G.SetActive(false);
+		myTransform.position=OP.position;
+		myGameObject.SetActive(false);
 		reflectNum=0;
     }
 

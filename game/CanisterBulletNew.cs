@@ -9,8 +9,8 @@ public class CanisterBulletNew : MonoBehaviour {
     public PlayerMove MainCode;
     public PackedSprite Blood;
     public GameObject soundBloodWarning;
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
     public Transform OP;
     public Transform BP;
     public Transform Danzhuo;
@@ -38,9 +38,9 @@ public class CanisterBulletNew : MonoBehaviour {
     /// </summary>
     void Awake()
     {
-        G = gameObject;
-        A = gameObject.transform;
-        G.SetActive(false);
+        myGameObject = gameObject;
+        myTransform = gameObject.transform;
+        myGameObject.SetActive(false);
     }
 	
 	// Update is called once per frame
@@ -50,7 +50,7 @@ public class CanisterBulletNew : MonoBehaviour {
             return;
         }
 		// Moves at 15 units/s along its own forward axis, which is copied from BP when fired.
-		A.Translate(Vector3.forward * 15 * Time.deltaTime);
+		myTransform.Translate(Vector3.forward * 15 * Time.deltaTime);
 	
 	}
 
@@ -61,7 +61,7 @@ public class CanisterBulletNew : MonoBehaviour {
     {
         if (X.gameObject.name=="Wall")
         {
-            Danzhuo.position = new Vector3(A.position.x, 4, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, 4, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
             // Only "poor" buildings lose HP, by the full Dama.
             if (X.gameObject.tag == "poor")
@@ -72,12 +72,12 @@ public class CanisterBulletNew : MonoBehaviour {
                     X.gameObject.GetComponent<poorBuilding>().Dead();
                 }
             }
-            A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-            G.SetActive(false);
+            myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+            myGameObject.SetActive(false);
         }
         if (X.gameObject.name =="Tank")
         {
-            Danzhuo.position = new Vector3(A.position.x, 4, A.position.z);
+            Danzhuo.position = new Vector3(myTransform.position.x, 4, myTransform.position.z);
             DanzhuoSprite.DoAnim(0);
             // No damage while the shield is up, or once HP is 1 or less.
             if (MainCode.myc.HP > 1f&&!MainCode.isHudun)
@@ -103,8 +103,8 @@ public class CanisterBulletNew : MonoBehaviour {
                 }          
             }
             // A tank hit recycles the shell even when no damage was applied.
-            A.position = new Vector3(OP.position.x, 4, OP.position.z);
-            G.SetActive(false);   
+            myTransform.position = new Vector3(OP.position.x, 4, OP.position.z);
+            myGameObject.SetActive(false);   
         }
 
     }
@@ -115,8 +115,8 @@ public class CanisterBulletNew : MonoBehaviour {
     /// </summary>
     public  void CanisterFire()
     {
-        G.SetActive(true);
-        A.position = new Vector3(BP.position.x, BP.position.y, BP.position.z);
-        A.rotation = new Quaternion(BP.rotation.x, BP.rotation.y, BP.rotation.z, BP.rotation.w);
+        myGameObject.SetActive(true);
+        myTransform.position = new Vector3(BP.position.x, BP.position.y, BP.position.z);
+        myTransform.rotation = new Quaternion(BP.rotation.x, BP.rotation.y, BP.rotation.z, BP.rotation.w);
     }
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 /// and hides until fired again.
 /// </summary>
 public class CanisterGunBullet : MonoBehaviour {
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	public Transform OP;
 	public Transform BP;
 	public Transform Danzhuo;
@@ -36,9 +36,9 @@ public class CanisterGunBullet : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		G=this.gameObject;
-		A=this.gameObject.transform;
-		G.SetActive(false);
+		myGameObject=this.gameObject;
+		myTransform=this.gameObject.transform;
+		myGameObject.SetActive(false);
 		
 	}
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class CanisterGunBullet : MonoBehaviour {
 			return;
 		}
 		// Moves 15 units per second along its own forward axis, set from BP's rotation when fired.
-		A.Translate(Vector3.forward*15*Time.deltaTime);
+		myTransform.Translate(Vector3.forward*15*Time.deltaTime);
 	}
 	
 	void OnTriggerEnter(Collider X)
@@ -105,17 +105,17 @@ public class CanisterGunBullet : MonoBehaviour {
 				}
 			}
 			// The impact sprite is drawn at a fixed height of 4, under the shell's x and z.
-			Danzhuo.position=new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position=new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		// The shell is hidden before the damage is applied, so one enemy hit ends the shot.
 		if(X.gameObject.name == "Enemy"){
-			Danzhuo.position=new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position=new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
-			A.position=new Vector3(OP.position.x,4,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,4,OP.position.z);
+			myGameObject.SetActive(false);
 			// Example with defaults: 74 * 1 * TC.MultiDama per hit. Bosses take no damage on level
 			// 5 and are never killed on level 18.
 			if(X.gameObject.tag == "boss" && LevelIndex!=5)
@@ -148,8 +148,8 @@ public class CanisterGunBullet : MonoBehaviour {
 	/// </summary>
 	public void CanisterFire()
 	{
-		G.SetActive(true);
-		A.position=new Vector3(BP.position.x,BP.position.y+2,BP.position.z);
-		A.rotation = new Quaternion(BP.rotation.x,BP.rotation.y,BP.rotation.z,BP.rotation.w);
+		myGameObject.SetActive(true);
+		myTransform.position=new Vector3(BP.position.x,BP.position.y+2,BP.position.z);
+		myTransform.rotation = new Quaternion(BP.rotation.x,BP.rotation.y,BP.rotation.z,BP.rotation.w);
 	}
 }

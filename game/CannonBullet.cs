@@ -5,8 +5,8 @@ using UnityEngine;
 /// it here.
 /// </summary>
 public class CannonBullet : MonoBehaviour {
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	public Transform OP;
 	public Transform CannonRange;
 	public Transform Danzhuofeiji;
@@ -15,9 +15,9 @@ public class CannonBullet : MonoBehaviour {
 	
 	void Awake()
 	{
-		G=this.gameObject;
-		A=this.gameObject.transform;
-		G.SetActive(false);
+		myGameObject=this.gameObject;
+		myTransform=this.gameObject.transform;
+		myGameObject.SetActive(false);
 		
 	}
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class CannonBullet : MonoBehaviour {
 		{
 			return;
 		}
-		A.Translate(Vector3.forward*10*Time.deltaTime);
+		myTransform.Translate(Vector3.forward*10*Time.deltaTime);
 	}
 	
 	void OnTriggerEnter(Collider X)
@@ -90,20 +90,20 @@ public class CannonBullet : MonoBehaviour {
 					X.gameObject.GetComponent<BoxController>().Dead();	
 				}
 			}
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		// Only a barrel that is still alive stops the shell; a dead one lets it pass.
 		if(X.gameObject.name=="Collider" && !X.gameObject.GetComponent<OilController>().isDead){
 			X.gameObject.GetComponent<OilController>().Dead();
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 
 		}
 		if(X.gameObject.name == "Enemy")
 		{
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 			// The area trigger is placed on the enemy and activated, and its own OnTriggerEnter
 			// applies the damage.
 			CannonRange.gameObject.SetActive(true);

@@ -4,17 +4,17 @@ using UnityEngine;
 /// Enemy cannon shell; hitting the player tank spawns a CannonRangeNew blast.
 /// </summary>
 public class CannonBulletNew : MonoBehaviour {
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	public Transform OP;
 	public Transform CannonRange;
 	// Use this for initialization
 	
 	void Awake()
 	{
-		G=this.gameObject;
-		A=this.gameObject.transform;
-		G.SetActive(false);	
+		myGameObject=this.gameObject;
+		myTransform=this.gameObject.transform;
+		myGameObject.SetActive(false);	
 	}
 	// Update is called once per frame
 	void Update ()
@@ -23,7 +23,7 @@ public class CannonBulletNew : MonoBehaviour {
 		{
 			return;
 		}
-		A.Translate(Vector3.forward*10*Time.deltaTime);
+		myTransform.Translate(Vector3.forward*10*Time.deltaTime);
 	}
 	
 	void OnTriggerEnter(Collider X)
@@ -57,18 +57,18 @@ public class CannonBulletNew : MonoBehaviour {
 					X.gameObject.GetComponent<BoxController>().Dead();	
 				}
 			}
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		if(X.gameObject.name=="Collider" && !X.gameObject.GetComponent<OilController>().isDead){
 			X.gameObject.GetComponent<OilController>().Dead();
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		// Matches the object named "Tank", which is the player.
 		if(X.gameObject.name == "Tank"){
-			A.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position=new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 			CannonRange.gameObject.SetActive(true);
 			CannonRange.position=new Vector3(X.transform.position.x,X.transform.position.y,X.transform.position.z);	
 		}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Blast area left by a player cannon shell; damages each enemy entering it.
 /// </summary>
 public class CannonRange : MonoBehaviour {
-	GameObject G;
+	GameObject myGameObject;
 	public Transform OP;
 	public float Dama;
 	public float DamaRate;
@@ -25,8 +25,8 @@ public class CannonRange : MonoBehaviour {
 	
 	void Awake()
 	{
-		G=this.gameObject;
-		G.SetActive(false);
+		myGameObject=this.gameObject;
+		myGameObject.SetActive(false);
 		
 	}
 

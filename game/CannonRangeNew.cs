@@ -8,7 +8,7 @@ public class CannonRangeNew : MonoBehaviour {
 	public EnemyConLevel EnemyCtrl;
 	public GameObject soundBloodWarning;
 	public PackedSprite Blood;
-	GameObject G;
+	GameObject myGameObject;
 	public Transform OP;
 	public float Dama;
 	public float DamaRate;
@@ -26,8 +26,8 @@ public class CannonRangeNew : MonoBehaviour {
 	
 	void Awake()
 	{
-		G=this.gameObject;
-		G.SetActive(false);
+		myGameObject=this.gameObject;
+		myGameObject.SetActive(false);
 		
 	}
 

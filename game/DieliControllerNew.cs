@@ -10,8 +10,8 @@ public class DieliControllerNew : MonoBehaviour {
     public float speed = 5;
     public GameObject soundExp;
 
-    private GameObject G;
-    private Transform A;//地雷
+    private GameObject myGameObject;
+    private Transform myTransform;//地雷
     public Transform OP;
     private Transform BP;
     public Transform Danzhuo;
@@ -44,10 +44,10 @@ public class DieliControllerNew : MonoBehaviour {
                 break;
         }
 
-        G = this.gameObject;
-        A = this.gameObject.transform;
+        myGameObject = this.gameObject;
+        myTransform = this.gameObject.transform;
         // Starts hidden until DileiFire shows it.
-        G.SetActive(false);
+        myGameObject.SetActive(false);
 
     }
 
@@ -60,12 +60,12 @@ public class DieliControllerNew : MonoBehaviour {
             isDilei = false;
         }
 
-        A.Translate(Vector3.forward * speed * Time.deltaTime);//地雷飞向敌人
+        myTransform.Translate(Vector3.forward * speed * Time.deltaTime);//地雷飞向敌人
 
         // Explodes once over 5 units off the tank on z or over 4 on x; speed 0 stops this firing
         // again until DileiFire resets speed.
-        if (Mathf.Abs(A.position.z - TC.transform.position.z) > 5 && speed != 0 && !isDilei ||
-            Mathf.Abs(A.position.x - TC.transform.position.x) > 4 && speed != 0 && !isDilei) {//如果地雷跟小车的x轴或者z轴的距离相差太大
+        if (Mathf.Abs(myTransform.position.z - TC.transform.position.z) > 5 && speed != 0 && !isDilei ||
+            Mathf.Abs(myTransform.position.x - TC.transform.position.x) > 4 && speed != 0 && !isDilei) {//如果地雷跟小车的x轴或者z轴的距离相差太大
             speed = 0;//速度设为0
             isDilei = true;
             isBringIn = true;
@@ -76,18 +76,18 @@ public class DieliControllerNew : MonoBehaviour {
        
         isBringIn = false;//地雷发射出去了
         speed = 8;
-        G.SetActive(true);//地雷开
+        myGameObject.SetActive(true);//地雷开
         // Copies the launch point pose field by field so the mine starts exactly at BP.
-        A.position = new Vector3(BP.position.x, BP.position.y, BP.position.z);
-        A.rotation = new Quaternion(BP.rotation.x, BP.rotation.y, BP.rotation.z,
+        myTransform.position = new Vector3(BP.position.x, BP.position.y, BP.position.z);
+        myTransform.rotation = new Quaternion(BP.rotation.x, BP.rotation.y, BP.rotation.z,
         BP.rotation.w);//地雷发射
     }
 
     IEnumerator Fire() {
         yield return new WaitForSeconds(0.01f);
-        A.GetChild(0).transform.gameObject.SetActive(false);//隐藏到地雷车上的球体
+        myTransform.GetChild(0).transform.gameObject.SetActive(false);//隐藏到地雷车上的球体
         // The blast effect is shown 6 units above the mine.
-        ExpDiren.transform.position = new Vector3(A.transform.position.x, A.transform.position.y + 6, A.transform.position.z);
+        ExpDiren.transform.position = new Vector3(myTransform.transform.position.x, myTransform.transform.position.y + 6, myTransform.transform.position.z);
         ExpDiren.DoAnim(0);
         if (PlayerMove.SoundIndex == 0) {
             soundExp.audio.Play();
@@ -95,8 +95,8 @@ public class DieliControllerNew : MonoBehaviour {
 
         // The mine stays put for 0.8 seconds so the blast plays before it goes back to OP.
         yield return new WaitForSeconds(0.8f);//敌人爆炸0.8秒后
-        A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-        A.GetChild(0).transform.gameObject.SetActive(true);//重新启用地雷车上的球体
+        myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+        myTransform.GetChild(0).transform.gameObject.SetActive(true);//重新启用地雷车上的球体
         isBringIn = false;//地雷回来了
 
     }

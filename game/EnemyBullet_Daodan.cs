@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class EnemyBullet_Daodan : MonoBehaviour
 {
-    private Transform A;
+    private Transform myTransform;
 
 	void Start ()
     {
 	}
 
     void Awake() {
-        A = this.gameObject.transform;
+        myTransform = this.gameObject.transform;
     }
 	
 	void Update () {
@@ -20,6 +20,6 @@ public class EnemyBullet_Daodan : MonoBehaviour
         if (PauseGameController.GetInstance().GetIsPaused()) {
             return;
         }
-        A.Translate(Vector3.forward * 15 * Time.deltaTime);//往前飞行
+        myTransform.Translate(Vector3.forward * 15 * Time.deltaTime);//往前飞行
 	}
 }

@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class EnemyBullet_Dazui : MonoBehaviour {
 	
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	public Transform OP;
 	public PlayerMove MainCode;
 	public PackedSprite[] Blood;
@@ -27,10 +27,10 @@ public class EnemyBullet_Dazui : MonoBehaviour {
 	
 	void Awake () {
 
-		G = gameObject;
-		A = gameObject.transform;
+		myGameObject = gameObject;
+		myTransform = gameObject.transform;
 		// Deactivated at load so the shell only moves once a shooter calls SetActive(true).
-		G.SetActive(false);
+		myGameObject.SetActive(false);
 	
 	}
 	
@@ -41,13 +41,13 @@ public class EnemyBullet_Dazui : MonoBehaviour {
 			return;
 		
 		
-		A.Translate (Vector3.forward*12*Time.deltaTime);
+		myTransform.Translate (Vector3.forward*12*Time.deltaTime);
 
 		
 	}
 	void OnTriggerEnter (Collider X) {
 		if (X.gameObject.name == "Wall") { 
-			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
+			Danzhuo.position = new Vector3 (myTransform.position.x, 4, myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 
 			if(X.gameObject.tag == "poor")
@@ -60,11 +60,11 @@ public class EnemyBullet_Dazui : MonoBehaviour {
 			}
 	
 			
-			A.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z); 
-			G.SetActive (false);
+			myTransform.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z); 
+			myGameObject.SetActive (false);
 		}
 		if (X.gameObject.name == "Tank") { 
-			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
+			Danzhuo.position = new Vector3 (myTransform.position.x, 4, myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 			// Damage applies only while HP is above 0 and no shield is up; the impact sprite plays
 			// either way.
@@ -90,8 +90,8 @@ public class EnemyBullet_Dazui : MonoBehaviour {
 				}
 				
 			}
-			A.position = new Vector3 (OP.position.x, 4f, OP.position.z);
-			G.SetActive (false);
+			myTransform.position = new Vector3 (OP.position.x, 4f, OP.position.z);
+			myGameObject.SetActive (false);
 		}
 	}
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class EnemyBullet_Putong : MonoBehaviour {
 	
-	GameObject G;
-	Transform A;
+	GameObject myGameObject;
+	Transform myTransform;
 	public Transform OP;
 	public PlayerMove MainCode;
 	public PackedSprite[] Blood;
@@ -22,9 +22,9 @@ public class EnemyBullet_Putong : MonoBehaviour {
 	}
 	
 	void Awake () {
-		G = gameObject;
-		A = gameObject.transform;
-		G.SetActive(false);
+		myGameObject = gameObject;
+		myTransform = gameObject.transform;
+		myGameObject.SetActive(false);
 		// Looked up in Awake, before the object deactivates itself, so the reference is set even
 		// if Start runs later.
 		soundBloodWarning = GameObject.Find ("Music/BloodWarning").gameObject;
@@ -37,13 +37,13 @@ public class EnemyBullet_Putong : MonoBehaviour {
 		if ( PauseGameController.GetInstance().GetIsPaused() )
 			return;
 		
-		A.Translate (Vector3.forward*12*Time.deltaTime);
+		myTransform.Translate (Vector3.forward*12*Time.deltaTime);
 		
 		
 	}
 	void OnTriggerEnter (Collider X) {
 		if (X.gameObject.name == "Wall") { 
-			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
+			Danzhuo.position = new Vector3 (myTransform.position.x, 4, myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 
 			
@@ -87,11 +87,11 @@ public class EnemyBullet_Putong : MonoBehaviour {
 			}
 			// Returning to OP and deactivating lets the shooter reuse the same object for its next
 			// shot.
-			A.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z); 
-			G.SetActive (false);
+			myTransform.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z); 
+			myGameObject.SetActive (false);
 		}
 		if (X.gameObject.name == "Tank") { 
-			Danzhuo.position = new Vector3 (A.position.x, 4, A.position.z);
+			Danzhuo.position = new Vector3 (myTransform.position.x, 4, myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 			if (MainCode.myc.HP > 0 && !MainCode.isHudun) {
 				
@@ -116,8 +116,8 @@ public class EnemyBullet_Putong : MonoBehaviour {
 				}
 				
 			}
-			A.position = new Vector3 (OP.position.x, 4, OP.position.z);
-			G.SetActive (false);
+			myTransform.position = new Vector3 (OP.position.x, 4, OP.position.z);
+			myGameObject.SetActive (false);
 		}
 		
 	}

@@ -11,7 +11,7 @@ public class FlameBulletNew : MonoBehaviour {
 	
 	public Transform FlameStartPos;
 	public bool isBurn;
-	private GameObject G;
+	private GameObject myGameObject;
 	private float Dama;
 	private float DamaRate;
 	private bool isDaojishi;
@@ -29,8 +29,8 @@ public class FlameBulletNew : MonoBehaviour {
 	}
 	
 	void Awake () {
-		G=this.gameObject;
-		G.SetActive(false);
+		myGameObject=this.gameObject;
+		myGameObject.SetActive(false);
 	}
 	void OnTriggerExit(Collider X){
 		if(X.gameObject.name=="Tank"){
@@ -84,7 +84,7 @@ public class FlameBulletNew : MonoBehaviour {
 		// Hitting an oil target also deactivates this flame.
 		if(X.gameObject.name=="Collider" &&!X.gameObject.GetComponent<OilController>().isDead){
 			X.gameObject.GetComponent<OilController>().Dead();
-			G.SetActive(false);
+			myGameObject.SetActive(false);
 		}
 		// At most four hits per contact; the 30-second countdown below also clears the count.
 		if(X.gameObject.name=="Tank" && count<4){

@@ -6,7 +6,7 @@ public class FlameGunBullet : MonoBehaviour {
 	
 	public Transform FlameStartPos;
 	private Transform FlameRange;
-	private GameObject G;
+	private GameObject myGameObject;
 	public bool isBurn;
 	private int LevelIndex;
 	public Transform Danzhuofeiji;
@@ -18,7 +18,7 @@ public class FlameGunBullet : MonoBehaviour {
 	}
 	
 	void Awake () {
-		G=this.gameObject;
+		myGameObject=this.gameObject;
 		FlameRange=this.gameObject.transform;
 	}
 	void OnTriggerEnter(Collider X){
@@ -93,7 +93,7 @@ public class FlameGunBullet : MonoBehaviour {
 	/// FlameStartPos.
 	/// </summary>
 	public IEnumerator FlameRangeMove () {
-		G.SetActive(true);
+		myGameObject.SetActive(true);
 		this.transform.position=new Vector3(x.BP.position.x,x.BP.position.y,x.BP.position.z+1.5f);
 		FlameRange.rotation=new Quaternion(x.BP.rotation.x,x.BP.rotation.y,x.BP.rotation.z,x.BP.rotation.w);
 		// The child's rotation and offset are reset on each shot so earlier changes do not carry
@@ -102,7 +102,7 @@ public class FlameGunBullet : MonoBehaviour {
 		FlameRange.GetChild(0).transform.localPosition=new Vector3(0,-3.8f,-1f);
 		yield return new WaitForSeconds(0.4f);
 		isBurn=false;
-		G.SetActive(false);
+		myGameObject.SetActive(false);
 		FlameRange.position=new Vector3(FlameStartPos.position.x,FlameStartPos.position.y,FlameStartPos.position.z);
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HuoyanCollection : MonoBehaviour {
 	// Use this for initialization
-	private GameObject A;
+	private GameObject myGameObject;
 
 	public bool isDead;
 	void Start () {
@@ -12,11 +12,11 @@ public class HuoyanCollection : MonoBehaviour {
 	/// Starts hidden; it must be activated before it shows.
 	/// </summary>
 	void Awake () {
-		A=this.gameObject;
-		A.SetActive(false);
+		myGameObject=this.gameObject;
+		myGameObject.SetActive(false);
 	}
 	void Dead(){
 		isDead=true;
-		A.SetActive(false);
+		myGameObject.SetActive(false);
 	}
 }

@@ -11,8 +11,8 @@ public class LaserBullet : MonoBehaviour {
 	public float deltaDis = -1;
 
 	private LineRenderer laserRender;
-	private GameObject G;
-	private Transform A;
+	private GameObject myGameObject;
+	private Transform myTransform;
 	public Transform OP;					
 	private float rayDis = 3;
 	private bool timerControl;
@@ -53,11 +53,11 @@ public class LaserBullet : MonoBehaviour {
 		laserRender = GetComponent<LineRenderer>();
 		deltaDis = -1;						
 		rayDis = 6;							
-		G = gameObject;						
-		A = gameObject.transform;			
+		myGameObject = gameObject;						
+		myTransform = gameObject.transform;			
 		timerControl = false;
 		// The shot starts inactive; whoever fires it is expected to activate it.
-		G.SetActive(false);					 
+		myGameObject.SetActive(false);					 
 		// Raycasts hit every layer except layer 8.
 		layerMask = 1 << 8;					
 		layerMask = ~layerMask;				
@@ -72,18 +72,18 @@ public class LaserBullet : MonoBehaviour {
 		}
 		// timerControl makes sure only one Disappear timer runs per activation; it is cleared when
 		// the timer ends or the shot is hidden.
-		if( G.activeSelf && !timerControl)
+		if( myGameObject.activeSelf && !timerControl)
 		{
 			StartCoroutine(Disappear());
 			timerControl = true;
 		}
 		// Moves 15 units per second along local z; the speed field is not used here.
-		A.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
+		myTransform.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
 
-		forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
+		forward = myTransform.GetChild(0).transform.TransformDirection(Vector3.forward);
 
-		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (rayDis + 2));
-		Debug.DrawRay(A.GetChild(0).transform.position, forward * (rayDis + 2), Color.blue);
+		rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * (rayDis + 2));
+		Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * (rayDis + 2), Color.blue);
 
 		// Casts with infinite length; the ray's direction length (rayDis + 2) does not limit the
 		// hit.
@@ -94,7 +94,7 @@ public class LaserBullet : MonoBehaviour {
 			{
 				// Horizontal distance in x and z only, so height differences are ignored. Example:
 				// hit at (3,0,4) from the origin gives 5.
-				deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+				deltaDis = Mathf.Sqrt((hit.point.x - myTransform.transform.position.x) * (hit.point.x - myTransform.transform.position.x) + (hit.point.z - myTransform.transform.position.z) * (hit.point.z - myTransform.transform.position.z));
 				// These three ranges are checked in turn; exactly 5 and exactly 0.8 fall between
 				// the branches and leave the beam as it was last frame.
 				if(deltaDis > 5f) 
@@ -102,8 +102,8 @@ public class LaserBullet : MonoBehaviour {
 					rayDis = 5f;
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,5));
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 				}
 				// Beam reaches 1 unit past the hit. Example: deltaDis 2 gives a line end at z 3, a
 				// box centred at 1.5 and 2.5 long.
@@ -113,8 +113,8 @@ public class LaserBullet : MonoBehaviour {
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
 					
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
 				}
 				// Too close to draw a beam, so the shot is retired at once and its state reset for
 				// the next firing.
@@ -124,15 +124,15 @@ public class LaserBullet : MonoBehaviour {
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,0.001f));
 
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 					
-					G.SetActive(false);
-					A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+					myGameObject.SetActive(false);
+					myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 					hitname = string.Empty;
 					deltaDis = -1;
-					rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-					Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+					rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+					Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 				}
 			}
 			else
@@ -140,8 +140,8 @@ public class LaserBullet : MonoBehaviour {
 				rayDis = 5f;
 				laserRender.SetPosition(0, new Vector3(0,0,-1));
 				laserRender.SetPosition(1, new Vector3(0,0,5));
-				A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-				A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+				myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+				myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 			}
 		}
 		else 
@@ -149,8 +149,8 @@ public class LaserBullet : MonoBehaviour {
 			rayDis = 5f;
 			laserRender.SetPosition(0, new Vector3(0,0,-1));
 			laserRender.SetPosition(1, new Vector3(0,0,5));
-			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+			myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+			myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 		}
 	}
 	void OnTriggerEnter(Collider X)
@@ -191,8 +191,8 @@ public class LaserBullet : MonoBehaviour {
 					X.gameObject.GetComponent<BinggongchangDead>().Dead();					
 				}
 			}
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		
 		if(X.gameObject.name == "Enemy")
@@ -248,14 +248,14 @@ public class LaserBullet : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		
-		if(A.position != OP.position) 
+		if(myTransform.position != OP.position) 
 		{
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myGameObject.SetActive(false);
 			hitname = string.Empty;
 			rayDis = -2;
-			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+			rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 		}
 		timerControl = false;
 	}
@@ -274,29 +274,29 @@ public class LaserBullet : MonoBehaviour {
 	/// </summary>
 	void LaserDisappear()
 	{
-		Vector3 forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
-		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (3));
-		Debug.DrawRay(A.GetChild(0).transform.position, forward * (3), Color.blue);
+		Vector3 forward = myTransform.GetChild(0).transform.TransformDirection(Vector3.forward);
+		rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * (3));
+		Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * (3), Color.blue);
 
-		deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+		deltaDis = Mathf.Sqrt((hit.point.x - myTransform.transform.position.x) * (hit.point.x - myTransform.transform.position.x) + (hit.point.z - myTransform.transform.position.z) * (hit.point.z - myTransform.transform.position.z));
 		laserRender.SetPosition(0, new Vector3(0,0,-1));
 		laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
 
-		A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
-		A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+		myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+		myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
 		if(deltaDis <= 0.8f && deltaDis >= 0)
 		{
 			rayDis = -2;
 			laserRender.SetPosition(0, new Vector3(0,0,0));
 			laserRender.SetPosition(1, new Vector3(0,0,0.001f));
-			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
-			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,0.5f);
-			G.SetActive(false);
+			myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+			myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,0.5f);
+			myGameObject.SetActive(false);
 
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 			hitname = string.Empty;
-			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+			rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 		}
 	}
  }

@@ -12,8 +12,8 @@ public class LaserBulletNew : MonoBehaviour {
 	public PackedSprite Blood;
 	public EnemyConLevel EnemyCtrl;
 	private LineRenderer laserRender;
-	private GameObject G;
-	private Transform A;
+	private GameObject myGameObject;
+	private Transform myTransform;
 	public Transform OP;					
 	private float rayDis = 3;
 	private bool timerControl;
@@ -48,10 +48,10 @@ public class LaserBulletNew : MonoBehaviour {
 		laserRender = GetComponent<LineRenderer>();
 		deltaDis = -1;						
 		rayDis = 6;							
-		G = gameObject;						
-		A = gameObject.transform;			
+		myGameObject = gameObject;						
+		myTransform = gameObject.transform;			
 		timerControl = false;
-		G.SetActive(false);					 
+		myGameObject.SetActive(false);					 
 		// Excludes layer 8 from the raycast, as in the player laser.
 		layerMask = 1 << 8;					
 		layerMask = ~layerMask;				
@@ -66,17 +66,17 @@ public class LaserBulletNew : MonoBehaviour {
 		}
 		
 		// Starts one 1.5 second lifetime timer per activation.
-		if( G.activeSelf && !timerControl)
+		if( myGameObject.activeSelf && !timerControl)
 		{
 			StartCoroutine(Disappear());
 			timerControl = true;
 		}
-		A.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
+		myTransform.Translate(new Vector3(0, 0, 1) * 15 * Time.deltaTime);
 		
-		forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
+		forward = myTransform.GetChild(0).transform.TransformDirection(Vector3.forward);
 
-		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (rayDis + 2));
-		Debug.DrawRay(A.GetChild(0).transform.position, forward * (rayDis + 2), Color.blue);
+		rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * (rayDis + 2));
+		Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * (rayDis + 2), Color.blue);
 		
 		if (Physics.Raycast(rayLaser, out hit, Mathf.Infinity, layerMask))		 
 		{
@@ -85,7 +85,7 @@ public class LaserBulletNew : MonoBehaviour {
 			if(hitname == "Wall" || hitname == "Tank")
 			{
 				// Distance measured in the x and z plane only.
-				deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+				deltaDis = Mathf.Sqrt((hit.point.x - myTransform.transform.position.x) * (hit.point.x - myTransform.transform.position.x) + (hit.point.z - myTransform.transform.position.z) * (hit.point.z - myTransform.transform.position.z));
 				// Beam lengths of exactly 5 or exactly 0.8 match no branch and keep the previous
 				// frame's size.
 				if(deltaDis > 5f) 
@@ -93,8 +93,8 @@ public class LaserBulletNew : MonoBehaviour {
 					rayDis = 5f;
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,5));
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 				}
 				if(deltaDis > 0.8f && deltaDis < 5f)
 				{
@@ -102,8 +102,8 @@ public class LaserBulletNew : MonoBehaviour {
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
 					
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
 				}
 				// An obstacle within 0.8 units retires the shot immediately.
 				if(deltaDis > 0 && deltaDis <= 0.8f)
@@ -112,15 +112,15 @@ public class LaserBulletNew : MonoBehaviour {
 					laserRender.SetPosition(0, new Vector3(0,0,-1));
 					laserRender.SetPosition(1, new Vector3(0,0,0.001f));
 					
-					A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
-					A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+					myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+					myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 					
-					G.SetActive(false);
-					A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+					myGameObject.SetActive(false);
+					myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 					hitname = string.Empty;
 					deltaDis = -1;
-					rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-					Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+					rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+					Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 				}
 			}
 			else
@@ -128,8 +128,8 @@ public class LaserBulletNew : MonoBehaviour {
 				rayDis = 5f;
 				laserRender.SetPosition(0, new Vector3(0,0,-1));
 				laserRender.SetPosition(1, new Vector3(0,0,5));
-				A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-				A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+				myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+				myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 			}
 		}
 		else 
@@ -137,8 +137,8 @@ public class LaserBulletNew : MonoBehaviour {
 			rayDis = 5f;
 			laserRender.SetPosition(0, new Vector3(0,0,-1));
 			laserRender.SetPosition(1, new Vector3(0,0,5));
-			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
-			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
+			myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,2.5f);
+			myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,5f);
 		}
 	}
 	
@@ -162,8 +162,8 @@ public class LaserBulletNew : MonoBehaviour {
 					X.gameObject.GetComponent<poorBuilding>().Dead();					
 				}
 			}
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		
 		if(X.gameObject.name == "Tank")
@@ -189,8 +189,8 @@ public class LaserBulletNew : MonoBehaviour {
 				}
 			}
 			// Parks at a fixed height of 4 instead of OP's height.
-			A.position = new Vector3(OP.position.x, 4f, OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x, 4f, OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		
 		// Duplicated below, so a box can lose up to 200 HP per contact.
@@ -222,14 +222,14 @@ public class LaserBulletNew : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1.5f);
 		
-		if(A.position != OP.position) 
+		if(myTransform.position != OP.position) 
 		{
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myGameObject.SetActive(false);
 			hitname = string.Empty;
 			rayDis = -2;
-			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+			rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 		}
 		timerControl = false;
 	}
@@ -248,29 +248,29 @@ public class LaserBulletNew : MonoBehaviour {
 	/// </summary>
 	void LaserDisappear()
 	{
-		Vector3 forward = A.GetChild(0).transform.TransformDirection(Vector3.forward);
-		rayLaser = new Ray(A.GetChild(0).transform.position, forward * (3));
-		Debug.DrawRay(A.GetChild(0).transform.position, forward * (3), Color.blue);
+		Vector3 forward = myTransform.GetChild(0).transform.TransformDirection(Vector3.forward);
+		rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * (3));
+		Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * (3), Color.blue);
 		
-		deltaDis = Mathf.Sqrt((hit.point.x - A.transform.position.x) * (hit.point.x - A.transform.position.x) + (hit.point.z - A.transform.position.z) * (hit.point.z - A.transform.position.z));
+		deltaDis = Mathf.Sqrt((hit.point.x - myTransform.transform.position.x) * (hit.point.x - myTransform.transform.position.x) + (hit.point.z - myTransform.transform.position.z) * (hit.point.z - myTransform.transform.position.z));
 		laserRender.SetPosition(0, new Vector3(0,0,-1));
 		laserRender.SetPosition(1, new Vector3(0,0,deltaDis + 1));
 		
-		A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
-		A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
+		myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,(deltaDis + 1) / 2);
+		myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,deltaDis + 0.5f);
 		if(deltaDis <= 0.8f && deltaDis >= 0)
 		{
 			rayDis = -2;
 			laserRender.SetPosition(0, new Vector3(0,0,0));
 			laserRender.SetPosition(1, new Vector3(0,0,0.001f));
-			A.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
-			A.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,0.5f);
-			G.SetActive(false);
+			myTransform.transform.GetComponent<BoxCollider> ().center = new Vector3 (0,0,0.25f);
+			myTransform.transform.GetComponent<BoxCollider> ().size = new Vector3 (0.15f,5f,0.5f);
+			myGameObject.SetActive(false);
 			
-			A.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
+			myTransform.position = new Vector3(OP.position.x, OP.position.y, OP.position.z);
 			hitname = string.Empty;
-			rayLaser = new Ray(A.GetChild(0).transform.position, forward * 0);
-			Debug.DrawRay(A.GetChild(0).transform.position, forward * 0);
+			rayLaser = new Ray(myTransform.GetChild(0).transform.position, forward * 0);
+			Debug.DrawRay(myTransform.GetChild(0).transform.position, forward * 0);
 		}
 	}
 }

@@ -9,8 +9,8 @@ public class MachineGunBullet : MonoBehaviour {
 	public Transform Danzhuofeiji;
 	public PackedSprite DanzhuofeijiSprite;
 
-	private GameObject G;
-	private Transform A;
+	private GameObject myGameObject;
+	private Transform myTransform;
 	public Transform OP;
 	public Transform Danzhuo;
 	public PackedSprite DanzhuoSprite;
@@ -43,9 +43,9 @@ public class MachineGunBullet : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		G = gameObject;
-		A = gameObject.transform;
-		G.SetActive(false);
+		myGameObject = gameObject;
+		myTransform = gameObject.transform;
+		myGameObject.SetActive(false);
 	}
 	
 	// Update is called once per frame
@@ -57,7 +57,7 @@ public class MachineGunBullet : MonoBehaviour {
 		}
 
 		// Moves 15 units per second along its own forward axis; frozen while paused.
-		A.Translate(Vector3.forward*15*Time.deltaTime);
+		myTransform.Translate(Vector3.forward*15*Time.deltaTime);
 	}
 
 
@@ -121,21 +121,21 @@ public class MachineGunBullet : MonoBehaviour {
 				}
 			}
 			// Impact effect is pinned to height 4 before the round is moved back to OP.
-			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position = new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
-			A.position = new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		
 		
 		// hit enemy
 		if(X.gameObject.name == "Enemy")
 		{
-			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position = new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 			// Unlike the wall case, the enemy reset forces height 4 instead of OP's y.
-			A.position = new Vector3(OP.position.x,4,OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x,4,OP.position.z);
+			myGameObject.SetActive(false);
 			// On level 5 a boss takes no damage; on level 18 it loses HP but never dies here.
 			if(X.gameObject.tag == "boss" && LevelIndex != 5)
 			{

@@ -10,8 +10,8 @@ public class MachineGunBulletNew : MonoBehaviour {
 	public EnemyConLevel EnemyCtrl;
 	public PlayerMove MainCode;
 
-	private GameObject G;
-	private Transform A;
+	private GameObject myGameObject;
+	private Transform myTransform;
 	public Transform OP;
 	public Transform Danzhuo;
 	public PackedSprite DanzhuoSprite;
@@ -37,9 +37,9 @@ public class MachineGunBulletNew : MonoBehaviour {
 	
 	void Awake()
 	{
-		G = gameObject;
-		A = gameObject.transform;
-		G.SetActive(false);
+		myGameObject = gameObject;
+		myTransform = gameObject.transform;
+		myGameObject.SetActive(false);
 	}
 	
 	// Update is called once per frame
@@ -50,7 +50,7 @@ public class MachineGunBulletNew : MonoBehaviour {
 			return;
 		}
 
-		A.Translate(Vector3.forward*15*Time.deltaTime);
+		myTransform.Translate(Vector3.forward*15*Time.deltaTime);
 	}
 
 
@@ -60,7 +60,7 @@ public class MachineGunBulletNew : MonoBehaviour {
 		// hit wall
 		if(X.gameObject.name == "Wall")
 		{
-			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position = new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 			if(X.gameObject.tag == "poor")
 			{
@@ -70,15 +70,15 @@ public class MachineGunBulletNew : MonoBehaviour {
 					X.gameObject.GetComponent<poorBuilding>().Dead();
 				}
 			}
-			A.position = new Vector3(OP.position.x,OP.position.y,OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x,OP.position.y,OP.position.z);
+			myGameObject.SetActive(false);
 		}
 		
 		
 		// hit enemy
 		if(X.gameObject.name == "Tank")
 		{
-			Danzhuo.position = new Vector3(A.position.x,4,A.position.z);
+			Danzhuo.position = new Vector3(myTransform.position.x,4,myTransform.position.z);
 			DanzhuoSprite.DoAnim(0);
 			// Shots do nothing at HP 0 or while the shield is up.
 			if(MainCode.myc.HP > 0 && !MainCode.isHudun)
@@ -105,8 +105,8 @@ public class MachineGunBulletNew : MonoBehaviour {
 					MainCode.PlayerDead();
 				}
 			}
-			A.position = new Vector3(OP.position.x,4,OP.position.z);
-			G.SetActive(false);
+			myTransform.position = new Vector3(OP.position.x,4,OP.position.z);
+			myGameObject.SetActive(false);
 		}
    		     	
 	}

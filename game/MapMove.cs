@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MapMove : MonoBehaviour {
 
-	private Transform T;
+	private Transform myTransform;
 	public Transform LeftPoint;
 	public Transform RightPoint;
 	// Use this for initialization
@@ -11,17 +11,17 @@ public class MapMove : MonoBehaviour {
 	}
 	
 	void Awake () {
-		T = gameObject.transform;
+		myTransform = gameObject.transform;
 	}
 	
 	void Update () {
 		// Scrolls left 30 units per second.
-		T.Translate(Vector3.left*30*Time.deltaTime);
-		if(T.position.x < LeftPoint.position.x)
+		myTransform.Translate(Vector3.left*30*Time.deltaTime);
+		if(myTransform.position.x < LeftPoint.position.x)
 		{
 			// Past LeftPoint it jumps to RightPoint, giving an endless strip; overshoot is
 			// dropped.
-			T.position = new Vector3(RightPoint.position.x,RightPoint.position.y,RightPoint.position.z);	
+			myTransform.position = new Vector3(RightPoint.position.x,RightPoint.position.y,RightPoint.position.z);	
 		}
 	}
 }

@@ -38,8 +38,8 @@ public class NavMesh: MonoBehaviour {
 	public PackedSprite Exp;
 	public float Tdis;
 	public PlayerMove x;
-	private GameObject G;
-	private Transform T;
+	private GameObject myGameObject;
+	private Transform myTransform;
 	public bool isBurn;
 	public bool isAttacked;
 	public Transform jiguangdanzhuo;
@@ -137,19 +137,19 @@ public class NavMesh: MonoBehaviour {
 	private IEnumerator HPStart()
 	{
 		yield return new WaitForSeconds(0.2f);
-		if(G.tag=="1")
+		if(myGameObject.tag=="1")
 		{
 			HP=EnemyCtrl.Emy1.HP;	
 		}
-		if(G.tag=="2")
+		if(myGameObject.tag=="2")
 		{
 			HP=EnemyCtrl.Emy2.HP;	
 		}
-		if(G.tag=="3")
+		if(myGameObject.tag=="3")
 		{
 			HP=EnemyCtrl.Emy3.HP;	
 		}
-		if(G.tag=="zhadan")
+		if(myGameObject.tag=="zhadan")
 		{
 			HP=EnemyCtrl.Emy4.HP;	
 		}
@@ -158,13 +158,13 @@ public class NavMesh: MonoBehaviour {
 	
 
 	/// <summary>
-	/// G and T are cached in Awake so they already exist when Start's coroutine and any early Dead
-	/// or Reborn calls use them.
+	/// myGameObject and myTransform are cached in Awake so they already exist when Start's coroutine
+	/// and any early Dead or Reborn calls use them.
 	/// </summary>
 	void Awake()
 	{
-		T=gameObject.transform;
-		G=gameObject;
+		myTransform=gameObject.transform;
+		myGameObject=gameObject;
 	}
 	
 	
@@ -193,7 +193,7 @@ public class NavMesh: MonoBehaviour {
 		if(isBurn==true)
 		{
 			BurnSprite.Hide(false);
-			zhaohuo.position=new Vector3(T.position.x,4f,T.position.z);
+			zhaohuo.position=new Vector3(myTransform.position.x,4f,myTransform.position.z);
 			BurnSprite.DoAnim(0);
 		}
 		if(isBurn==false)
@@ -252,13 +252,13 @@ public class NavMesh: MonoBehaviour {
 			// which falls in the 0.634–0.773 band.
 			if(Player.rotation.y>0.995)
 			{
-				if(currentLevel==9&&G.tag=="1")
+				if(currentLevel==9&&myGameObject.tag=="1")
 				{MoveSprite.DoAnim(0);	PaotaSprite.DoAnim(0);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[0];}
-				else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(0);	DapaoSprite.DoAnim(0);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[0];}
-				else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(0);	XiandanSprite.DoAnim(0);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[0];}
-				else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(0);HuoyanSprite.DoAnim(0);	HuoyanSprite.gameObject.SetActive(true);}
-				else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(0);	BounceSprite.DoAnim(0);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[0];}
-				else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(0);	LaserSprite.DoAnim(0);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[0];}else{MoveSprite.DoAnim(0);}
+				else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(0);	DapaoSprite.DoAnim(0);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[0];}
+				else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(0);	XiandanSprite.DoAnim(0);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[0];}
+				else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(0);HuoyanSprite.DoAnim(0);	HuoyanSprite.gameObject.SetActive(true);}
+				else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(0);	BounceSprite.DoAnim(0);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[0];}
+				else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(0);	LaserSprite.DoAnim(0);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[0];}else{MoveSprite.DoAnim(0);}
 			}
 			
 			
@@ -272,12 +272,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.995)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(2);PaotaSprite.DoAnim(1);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[1];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(2);DapaoSprite.DoAnim(1);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[1];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(2);XiandanSprite.DoAnim(1);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[1];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(2);HuoyanSprite.DoAnim(1);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(2);BounceSprite.DoAnim(1);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[1];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(2);LaserSprite.DoAnim(1);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[1];}else{MoveSprite.DoAnim(1);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(2);PaotaSprite.DoAnim(1);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[1];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(2);DapaoSprite.DoAnim(1);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[1];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(2);XiandanSprite.DoAnim(1);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[1];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(2);HuoyanSprite.DoAnim(1);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(2);BounceSprite.DoAnim(1);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[1];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(2);LaserSprite.DoAnim(1);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[1];}else{MoveSprite.DoAnim(1);}
 				}
 			}
 		
@@ -285,12 +285,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.957)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(4);PaotaSprite.DoAnim(2);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[2];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(4);DapaoSprite.DoAnim(2);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[2];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(4);XiandanSprite.DoAnim(2);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[2];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(4);HuoyanSprite.DoAnim(2);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(4);BounceSprite.DoAnim(2);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[2];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(4);LaserSprite.DoAnim(2);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[2];}else{MoveSprite.DoAnim(2);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(4);PaotaSprite.DoAnim(2);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[2];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(4);DapaoSprite.DoAnim(2);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[2];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(4);XiandanSprite.DoAnim(2);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[2];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(4);HuoyanSprite.DoAnim(2);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(4);BounceSprite.DoAnim(2);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[2];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(4);LaserSprite.DoAnim(2);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[2];}else{MoveSprite.DoAnim(2);}
 				}
 			}
 		
@@ -298,12 +298,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.882)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(6);PaotaSprite.DoAnim(3);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[3];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(6);DapaoSprite.DoAnim(3);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[3];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(6);XiandanSprite.DoAnim(3);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[3];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(6);HuoyanSprite.DoAnim(3);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(6);BounceSprite.DoAnim(3);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[3];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(6);LaserSprite.DoAnim(3);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[3];}else{MoveSprite.DoAnim(3);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(6);PaotaSprite.DoAnim(3);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[3];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(6);DapaoSprite.DoAnim(3);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[3];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(6);XiandanSprite.DoAnim(3);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[3];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(6);HuoyanSprite.DoAnim(3);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(6);BounceSprite.DoAnim(3);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[3];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(6);LaserSprite.DoAnim(3);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[3];}else{MoveSprite.DoAnim(3);}
 				}
 			}
 		
@@ -311,12 +311,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.773)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(8);PaotaSprite.DoAnim(4);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[4];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(8);DapaoSprite.DoAnim(4);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[4];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(8);XiandanSprite.DoAnim(4);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[4];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(8);HuoyanSprite.DoAnim(4);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(8);BounceSprite.DoAnim(4);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[4];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(8);LaserSprite.DoAnim(4);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[4];}else{MoveSprite.DoAnim(4);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(8);PaotaSprite.DoAnim(4);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[4];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(8);DapaoSprite.DoAnim(4);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[4];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(8);XiandanSprite.DoAnim(4);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[4];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(8);HuoyanSprite.DoAnim(4);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(8);BounceSprite.DoAnim(4);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[4];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(8);LaserSprite.DoAnim(4);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[4];}else{MoveSprite.DoAnim(4);}
 				}
 			}
 		
@@ -324,12 +324,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.634)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(10);PaotaSprite.DoAnim(5);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[5];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(10);DapaoSprite.DoAnim(5);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[5];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(10);XiandanSprite.DoAnim(5);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[5];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(10);HuoyanSprite.DoAnim(5);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(10);BounceSprite.DoAnim(5);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[5];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(10);LaserSprite.DoAnim(5);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[5];}else{MoveSprite.DoAnim(5);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(10);PaotaSprite.DoAnim(5);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[5];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(10);DapaoSprite.DoAnim(5);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[5];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(10);XiandanSprite.DoAnim(5);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[5];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(10);HuoyanSprite.DoAnim(5);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(10);BounceSprite.DoAnim(5);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[5];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(10);LaserSprite.DoAnim(5);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[5];}else{MoveSprite.DoAnim(5);}
 				}
 			}
 		
@@ -337,12 +337,12 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.471)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(12);PaotaSprite.DoAnim(6);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[6];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(12);DapaoSprite.DoAnim(6);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[6];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(12);XiandanSprite.DoAnim(6);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[6];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(12);HuoyanSprite.DoAnim(6);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(12);BounceSprite.DoAnim(6);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[6];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(12);LaserSprite.DoAnim(6);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[6];}else{MoveSprite.DoAnim(6);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(12);PaotaSprite.DoAnim(6);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[6];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(12);DapaoSprite.DoAnim(6);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[6];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(12);XiandanSprite.DoAnim(6);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[6];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(12);HuoyanSprite.DoAnim(6);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(12);BounceSprite.DoAnim(6);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[6];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(12);LaserSprite.DoAnim(6);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[6];}else{MoveSprite.DoAnim(6);}
 				}
 			}
 		
@@ -350,23 +350,23 @@ public class NavMesh: MonoBehaviour {
 			{
 				if(Player.rotation.y<=0.29)
 				{
-					if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(14);PaotaSprite.DoAnim(7);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[7];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(14);DapaoSprite.DoAnim(7);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[7];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(14);XiandanSprite.DoAnim(7);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[7];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(14);HuoyanSprite.DoAnim(7);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(14);BounceSprite.DoAnim(7);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[7];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(14);LaserSprite.DoAnim(7);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[7];}else{MoveSprite.DoAnim(7);}
+					if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(14);PaotaSprite.DoAnim(7);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[7];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(14);DapaoSprite.DoAnim(7);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[7];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(14);XiandanSprite.DoAnim(7);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[7];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(14);HuoyanSprite.DoAnim(7);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(14);BounceSprite.DoAnim(7);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[7];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(14);LaserSprite.DoAnim(7);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[7];}else{MoveSprite.DoAnim(7);}
 				}
 			}
 		
 			if(Player.rotation.y<=0.098)
 			{				
-				if(currentLevel==9&&G.tag=="1"){MoveSprite.DoAnim(18);PaotaSprite.DoAnim(8);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[8];}
-					else if((currentLevel==9&&G.tag=="2")||(currentLevel==16&&G.tag=="2")){MoveSprite.DoAnim(18);DapaoSprite.DoAnim(8);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[8];}
-					else if((currentLevel==9&&G.tag=="3")||(currentLevel==16&&G.tag=="3")){MoveSprite.DoAnim(18);XiandanSprite.DoAnim(8);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[8];}
-					else if((currentLevel==16&&G.tag=="1")||(currentLevel==21&&G.tag=="1")){MoveSprite.DoAnim(18);HuoyanSprite.DoAnim(8);	HuoyanSprite.gameObject.SetActive(true);}
-					else if(currentLevel==21&&G.tag=="2"){MoveSprite.DoAnim(18);BounceSprite.DoAnim(8);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[8];}
-					else if(currentLevel==21&&G.tag=="3"){MoveSprite.DoAnim(18);LaserSprite.DoAnim(8);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[8];}else{MoveSprite.DoAnim(8);}
+				if(currentLevel==9&&myGameObject.tag=="1"){MoveSprite.DoAnim(18);PaotaSprite.DoAnim(8);	PaotaSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone>().BP=GetComponent<EnemyBulletClone>().allBP[8];}
+					else if((currentLevel==9&&myGameObject.tag=="2")||(currentLevel==16&&myGameObject.tag=="2")){MoveSprite.DoAnim(18);DapaoSprite.DoAnim(8);	DapaoSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone2>().BP=GetComponent<EnemyBulletClone2>().allBP[8];}
+					else if((currentLevel==9&&myGameObject.tag=="3")||(currentLevel==16&&myGameObject.tag=="3")){MoveSprite.DoAnim(18);XiandanSprite.DoAnim(8);	XiandanSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone3>().BP=GetComponent<EnemyBulletClone3>().allBP[8];}
+					else if((currentLevel==16&&myGameObject.tag=="1")||(currentLevel==21&&myGameObject.tag=="1")){MoveSprite.DoAnim(18);HuoyanSprite.DoAnim(8);	HuoyanSprite.gameObject.SetActive(true);}
+					else if(currentLevel==21&&myGameObject.tag=="2"){MoveSprite.DoAnim(18);BounceSprite.DoAnim(8);	BounceSprite.gameObject.SetActive(true);BounceSprite.gameObject.GetComponent<MeshRenderer>().enabled=true;GetComponent<EnemyBulletClone4>().BP=GetComponent<EnemyBulletClone4>().allBP[8];}
+					else if(currentLevel==21&&myGameObject.tag=="3"){MoveSprite.DoAnim(18);LaserSprite.DoAnim(8);	LaserSprite.gameObject.SetActive(true);GetComponent<EnemyBulletClone5>().BP=GetComponent<EnemyBulletClone5>().allBP[8];}else{MoveSprite.DoAnim(8);}
 			}
 		
 		
@@ -431,9 +431,9 @@ public class NavMesh: MonoBehaviour {
 		isreborn=true;
 		isAttacked=false;
 		isBurn=false;
-		T.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z);
+		myTransform.position = new Vector3 (OP.position.x, OP.position.y, OP.position.z);
 		Move.position=new Vector3(OP.position.x, OP.position.y, OP.position.z);
-		G.SetActive (true);
+		myGameObject.SetActive (true);
 
 
 		int level = PauseGameController.GetInstance().GetCurrentLevel();
@@ -447,7 +447,7 @@ public class NavMesh: MonoBehaviour {
 			BounceSprite.Hide(true);
 
 		}
-		if (G.tag == "1") {
+		if (myGameObject.tag == "1") {
 			HP = EnemyCtrl.Emy1.HP;	
 			Dama=EnemyCtrl.Emy1.Dama;
 			if(level==9)
@@ -467,7 +467,7 @@ public class NavMesh: MonoBehaviour {
 			}
 			
 		}
-		if (G.tag=="2") {
+		if (myGameObject.tag=="2") {
 			
 			HP = EnemyCtrl.Emy2.HP;	
 			Dama=EnemyCtrl.Emy2.Dama;
@@ -485,7 +485,7 @@ public class NavMesh: MonoBehaviour {
 			}
 			
 		}
-		if (G.tag=="3") {
+		if (myGameObject.tag=="3") {
 			
 			HP = EnemyCtrl.Emy3.HP;	
 			Dama=EnemyCtrl.Emy3.Dama;
@@ -503,7 +503,7 @@ public class NavMesh: MonoBehaviour {
 			}
 			
 		}
-		if (G.tag=="zhadan") {
+		if (myGameObject.tag=="zhadan") {
 			
 			HP = EnemyCtrl.Emy4.HP;	
 			Dama=EnemyCtrl.Emy4.Dama;
@@ -560,16 +560,16 @@ public class NavMesh: MonoBehaviour {
 		// Before the first kill counts, what was scored earlier is wiped; this kill's own score
 		// is added below.
 		if(x.KillEnemy==0){x.Score=0;}
-		if(G.tag=="1")
+		if(myGameObject.tag=="1")
 		{if (level != 9&&level!=16&&level!=21) {
 				
-			G.GetComponent<Enemy_Putong>().isReload = false;
-			G.GetComponent<Enemy_Putong>().Timer = 0;
+			myGameObject.GetComponent<Enemy_Putong>().isReload = false;
+			myGameObject.GetComponent<Enemy_Putong>().Timer = 0;
 		}
 			if(level==9)
 			{
-				G.GetComponent<EnemyBulletClone>().Timer=0;
-				G.GetComponent<EnemyBulletClone>().zuobiao.gameObject.SetActive(false);
+				myGameObject.GetComponent<EnemyBulletClone>().Timer=0;
+				myGameObject.GetComponent<EnemyBulletClone>().zuobiao.gameObject.SetActive(false);
 			}	
 			if(level==16||level==21)
 			{
@@ -580,7 +580,7 @@ public class NavMesh: MonoBehaviour {
 		
 					HP=EnemyCtrl.Emy1.HP;
 		x.Score+=10;}
-		if(G.tag=="2")
+		if(myGameObject.tag=="2")
 		{			if(level==15&&(!EnemyCtrl.firstDie))
 			{
 				HuojianKill++;
@@ -589,37 +589,37 @@ public class NavMesh: MonoBehaviour {
 			}
 		if (level != 9&&level!=16&&level!=21) {
 			
-			G.GetComponent<Enemy_Huojian>().Timer = 0;
+			myGameObject.GetComponent<Enemy_Huojian>().Timer = 0;
 		}
 			if(level==9||level==16)
 			{
 				DapaoSprite.Hide(true);
-				G.GetComponent<EnemyBulletClone2>().Timer=0;
-				G.GetComponent<EnemyBulletClone2>().zuobiao.gameObject.SetActive(false);
+				myGameObject.GetComponent<EnemyBulletClone2>().Timer=0;
+				myGameObject.GetComponent<EnemyBulletClone2>().zuobiao.gameObject.SetActive(false);
 			}	
 			if(level==21)
 			{
-				G.GetComponent<EnemyBulletClone4>().Timer=0;
-				G.GetComponent<EnemyBulletClone4>().zuobiao.gameObject.SetActive(false);
+				myGameObject.GetComponent<EnemyBulletClone4>().Timer=0;
+				myGameObject.GetComponent<EnemyBulletClone4>().zuobiao.gameObject.SetActive(false);
 			}
 		
 					HP=EnemyCtrl.Emy2.HP;
 		x.Score+=15;}
 		
-		if(G.tag=="3")
+		if(myGameObject.tag=="3")
 		{if (level != 9&&level!=16&&level!=21) {
 				
-			G.GetComponent<Enemy_Dazui>().Timer = 0;
+			myGameObject.GetComponent<Enemy_Dazui>().Timer = 0;
 		}
 			if(level==9||level==16)
 			{
-				G.GetComponent<EnemyBulletClone3>().Timer=0;
-				G.GetComponent<EnemyBulletClone3>().zuobiao.gameObject.SetActive(false);
+				myGameObject.GetComponent<EnemyBulletClone3>().Timer=0;
+				myGameObject.GetComponent<EnemyBulletClone3>().zuobiao.gameObject.SetActive(false);
 			}		
 			if(level==21)
 			{
-				G.GetComponent<EnemyBulletClone5>().Timer=0;
-				G.GetComponent<EnemyBulletClone5>().zuobiao.gameObject.SetActive(false);
+				myGameObject.GetComponent<EnemyBulletClone5>().Timer=0;
+				myGameObject.GetComponent<EnemyBulletClone5>().zuobiao.gameObject.SetActive(false);
 			}
 		
 			HP=EnemyCtrl.Emy3.HP;
@@ -627,7 +627,7 @@ public class NavMesh: MonoBehaviour {
 		
 		
 	}
-		if(G.tag=="zhadan")
+		if(myGameObject.tag=="zhadan")
 		{
 					HP=EnemyCtrl.Emy4.HP;
 			// On level 8, a "zhadan" kill sets isDead itself. This makes the generic kill counting
@@ -654,9 +654,9 @@ public class NavMesh: MonoBehaviour {
 
 		// The explosion is placed at height 4, except on level 16 where it is placed at 0.
 		if(level!=16)
-		{Exp.gameObject.transform.position=new Vector3(T.position.x,4f,T.position.z);}
+		{Exp.gameObject.transform.position=new Vector3(myTransform.position.x,4f,myTransform.position.z);}
 		else
-		{Exp.gameObject.transform.position=new Vector3(T.position.x,0f,T.position.z);}
+		{Exp.gameObject.transform.position=new Vector3(myTransform.position.x,0f,myTransform.position.z);}
 		Exp.DoAnim(0);
 		// isDead guards against double scoring, since burn ticks and a direct hit can each call
 		// Dead before Reborn.
@@ -680,7 +680,7 @@ public class NavMesh: MonoBehaviour {
 						
 						
 		}
-		CrsBornPos=T.position;
+		CrsBornPos=myTransform.position;
 		// kaiguan is in the range 0–499 inclusive and selects the crystal frame. Values that match
 		// no range leave the crystal on whatever frame it showed last.
 		int kaiguan = Random.Range (0, 500);
@@ -776,11 +776,11 @@ public class NavMesh: MonoBehaviour {
 
 		// The body is moved 5000 units away before SetActive(false). This keeps it clear of the
 		// play area and of raycasts until Reborn places it back at OP.
-		T.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);
+		myTransform.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);
 		Move.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);
 		if(level==9||level==16||level==21)
 		{Paota.position = new Vector3 (OP.position.x+5000f, OP.position.y, OP.position.z+5000f);}
-		G.SetActive (false);
+		myGameObject.SetActive (false);
 		x.PauseBtn.collider.enabled=true;
 	
 	}
@@ -854,7 +854,7 @@ public class NavMesh: MonoBehaviour {
 	{
 		yield return new WaitForSeconds (1f);
 
-		G.SetActive (true);
+		myGameObject.SetActive (true);
 		if (PauseGameController.GetInstance ().GetCurrentLevel () == 9) {
 						Zuobiao.gameObject.SetActive (true);
 				}
@@ -864,7 +864,7 @@ public class NavMesh: MonoBehaviour {
 	/// </summary>
 	public void jiguang()
 	{
-		jiguangdanzhuo.position=new Vector3(T.position.x,5f,T.position.z);
+		jiguangdanzhuo.position=new Vector3(myTransform.position.x,5f,myTransform.position.z);
 			jiguangsprite.DoAnim(0);
 	}
 	/// <summary>

@@ -7,7 +7,7 @@ public class icyBuilding : MonoBehaviour {
 	public PackedSprite Shade;
 	public PackedSprite Own;
 	public PackedSprite Baozha;
-	Transform A;
+	Transform myTransform;
 	
 	// Use this for initialization
 	void Start () {
@@ -16,7 +16,7 @@ public class icyBuilding : MonoBehaviour {
 		CanHai.Hide(true);
 		Shade.Hide(false);
 		Own.Hide(false);
-		A = transform;
+		myTransform = transform;
 	}
 	
 	// Update is called once per frame
@@ -30,6 +30,6 @@ public class icyBuilding : MonoBehaviour {
 		Shade.Hide(true);
 		isDead = true;
 		Own.Hide(true);
-		A.transform.collider.enabled = false;
+		myTransform.transform.collider.enabled = false;
 	}
 }
